@@ -1,0 +1,18 @@
+using Ixberex;
+using UnityEngine;
+
+namespace SydaTia.Game
+{
+    public class PlaneHandler : IBaseHandler
+    {
+        public void handler(int amount, params object[] param)
+        {
+            for (int i = 0; i < amount; ++i)
+            {
+                var ct = TDCannonBoxTable.GetRandomFreeAd();
+                TSingleton<MergeMgr>.S.AddGiftBoxCount(ct);
+            }
+            TSingleton<FloatMessage>.S.ShowMsg(TDLanguageTable.Get("wheelGiftReward"));
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using Ixberex;
+
+namespace SydaTia.Game
+{
+    public class TaskHandler_CheckGemTowerCount : TaskHandler
+    {
+        protected override void RegisterEvent()
+        {
+            m_EventId = EventID.CheckGemTowerCount;
+            base.RegisterEvent();
+        }
+
+        protected override void LoadCurrentNum()
+        {
+            
+        }
+        protected override void UpdateData(BigInteger count)
+        {
+            // Each CheckGemTowerCount event adds one, regardless of the payload's count value.
+            m_Data.AddCurrent(new BigInteger(1));
+        }
+    }
+}

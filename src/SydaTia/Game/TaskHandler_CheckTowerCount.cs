@@ -1,0 +1,25 @@
+using UnityEngine;
+using Ixberex;
+
+namespace SydaTia.Game
+{
+    public class TaskHandler_CheckTowerCount : TaskHandler
+    {
+        protected override void RegisterEvent()
+        {
+            m_EventId = EventID.CheckTowerCount;
+            base.RegisterEvent();
+        }
+
+        protected override void LoadCurrentNum()
+        {
+            
+        }
+
+        protected override void UpdateData(BigInteger count)
+        {
+            // Each CheckTowerCount event adds one, regardless of the payload's count value.
+            m_Data.AddCurrent(new BigInteger(1));
+        }
+    }
+}

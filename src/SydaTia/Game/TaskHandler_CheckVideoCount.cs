@@ -1,0 +1,25 @@
+using UnityEngine;
+using Ixberex;
+
+namespace SydaTia.Game
+{
+    public class TaskHandler_CheckVideoCount : TaskHandler
+    {
+        protected override void RegisterEvent()
+        {   
+            m_EventId = EventID.CheckVideoCount;
+            base.RegisterEvent();
+        }
+
+        protected override void LoadCurrentNum()
+        {
+            
+        }
+
+        protected override void UpdateData(BigInteger count)
+        {
+            // Each CheckVideoCount event adds one, regardless of the payload's count value.
+            m_Data.AddCurrent(new BigInteger(1));
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using Ixberex;
+using System.Collections.Generic;
+
+namespace SydaTia.Game
+{
+    public class UpgradeInfoHelper
+    {
+        List<UpgradeInfo> m_UpgradeInfoList = null;
+        string m_BelongKey;
+
+        Dictionary<string, UpgradeHandler> m_UpgradeHandlerMap;
+
+        public UpgradeInfoHelper(string belongKey, List<UpgradeInfo> infoList)
+        {
+            m_BelongKey = belongKey;
+            m_UpgradeInfoList = infoList;
+            m_UpgradeHandlerMap = new Dictionary<string, UpgradeHandler>();
+            for (int index = 0; index < m_UpgradeInfoList.Count; ++index)
+            {
+                m_UpgradeInfoList[index].Init(false);
+                m_UpgradeHandlerMap.Add(m_UpgradeInfoList[index].GetData().key, m_UpgradeInfoList[index].GetHandler());
+            }
+        }
+
+        public bool InitAsTable()
+        {
+            List<TDUpgradeItem> speedUpItemList = TDUpgradeItemTable.dataList;
+            bool dirty = false;
+            for (int i = 0; i < speedUpItemList.Count; i++)
+            {
+                TDUpgradeItem item = speedUpItemList[i];
+                if (item.belong == m_BelongKey && !m_UpgradeHandlerMap.ContainsKey(item.key))
+                {
+                    AddItem(item);
+                    dirty = true;
+                }
+            }
+            return dirty;
+        }
+
+        public UpgradeHandler GetHandlerByKey(string key)
+        {
+            UpgradeHandler result;
+            if (m_UpgradeHandlerMap.TryGetValue(key, out result))
+            {
+                return result;
+            }
+            else if (m_UpgradeHandlerMap.TryGetValue(m_UpgradeInfoList[m_UpgradeInfoList.Count - 1].m_ItemID.ToString(), out result))
+            {
+                return result;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        protected void AddItem(TDUpgradeItem data)
+        {
+            UpgradeInfo speedUpInfo = new UpgradeInfo();
+            speedUpInfo.SetItemID(data.id);
+            speedUpInfo.Init(true);
+            m_UpgradeInfoList.Add(speedUpInfo);
+            m_UpgradeHandlerMap.Add(data.key, speedUpInfo.GetHandler());
+        }
+
+    }
+
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.InteropServices;
+using UnityEngine;
+using ValviVex.Api;
+using ValviVex.Common;
+
+namespace ValviVex.Platforms.iOS
+{
+    public class SplashClient : ISplashClient
+    {
+        private IntPtr mSplashAdPtr;
+        private IntPtr mSplashClientPtr;
+
+        public SplashClient(string placementName)
+        {
+        }
+
+        private IntPtr InterstitialAdPtr
+        {
+            get { return mSplashAdPtr; }
+            set
+            {
+                Externs.WeMobRelease(mSplashAdPtr);
+                mSplashAdPtr = value;
+            }
+        }
+
+        public void Show(SplashOrientation orientation)
+        {
+        }
+
+        public void Destroy()
+        {
+            mSplashAdPtr = IntPtr.Zero;
+        }
+
+        public void Dispose()
+        {
+            Destroy();
+            ((GCHandle)mSplashClientPtr).Free();
+        }
+
+        ~SplashClient()
+        {
+            Dispose();
+        }
+    }
+}

@@ -13,10 +13,10 @@ namespace Ixberex
     {
         public static ValviVexAdsConfig m_Config;
 
-        static EventHandler<ValviVex.Api.TrackerEventArgs> onAdClick;
-        static EventHandler<ValviVex.Api.TrackerEventArgs> onAdClose;
-        static EventHandler<ValviVex.Api.TrackerEventArgs> onAdRewarded;
-        static EventHandler<ValviVex.Api.TrackerEventArgs> onAdComplate;
+        static EventHandler<TrackerEventArgs> onAdClick;
+        static EventHandler<TrackerEventArgs> onAdClose;
+        static EventHandler<TrackerEventArgs> onAdRewarded;
+        static EventHandler<TrackerEventArgs> onAdComplate;
 
         public ValviVexAdsAdapter()
         {

@@ -18,6 +18,7 @@ namespace SydaTia.Game
             DG.Tweening.DOTween.Init(false, true, DG.Tweening.LogBehaviour.ErrorsOnly);
             DG.Tweening.DOTween.defaultEaseType = DG.Tweening.Ease.Linear;
             TMonoSingleton<SDKMgr>.S.Init();
+            InitSDK();
         }
 
         /// <summary>

@@ -14,5 +14,10 @@ namespace SydaTia.Game
             Append(new InitModuleNode());
             Append(new LoginNode());
         }
+
+        protected override void OnProcessFinish()
+        {
+            GameplayMgr.S.InitGameplay();
+        }
     }
 }

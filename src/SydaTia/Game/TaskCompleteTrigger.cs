@@ -11,7 +11,7 @@ namespace SydaTia.Game
         {
             get
             {
-                Task task = TSingleton<TaskMgr>.S.GetCurrentTask();
+                TaskRecorder task = TSingleton<TaskMgr>.S.GetCurrentTask();
                 // A result of 1 or more counts as complete; 0.99 does not.
                 return task.CheckComplete() >= 1f;
             }

@@ -34,8 +34,8 @@ namespace ValviVex.Platforms.iOS
         public RewardedVideoClient(string placementName)
         {
             mRewardedVideoClientPtr = (IntPtr)GCHandle.Alloc(this);
-            mRewardedVideoAdPtr = Externs.WeMobCreateRewardedVideoAd(mRewardedVideoClientPtr, placementName);
-            Externs.WeMobSetRewardedVideoAdCallbacks(mRewardedVideoAdPtr,
+            mRewardedVideoAdPtr = Externs.WellaTiaCreateRewardedVideoAd(mRewardedVideoClientPtr, placementName);
+            Externs.WellaTiaSetRewardedVideoAdCallbacks(mRewardedVideoAdPtr,
                 RewardedVideoDidReceiveAdCallback,
                 RewardedVideoDidOpenCallback,
                 RewardedVideoWillLeaveApplicationCallback,
@@ -52,34 +52,34 @@ namespace ValviVex.Platforms.iOS
             get { return mRewardedVideoAdPtr; }
             set
             {
-                Externs.WeMobRelease(mRewardedVideoAdPtr);
+                Externs.WellaTiaRelease(mRewardedVideoAdPtr);
                 mRewardedVideoAdPtr = value;
             }
         }
 
         public void SetCL(int cacheCount)
         {
-            Externs.WeMobSetRewardedVideoAdCL(mRewardedVideoAdPtr, cacheCount);
+            Externs.WellaTiaSetRewardedVideoAdCL(mRewardedVideoAdPtr, cacheCount);
         }
 
         public void LoadAd()
         {
-            Externs.WeMobLoadRewardedVideoAd(mRewardedVideoAdPtr);
+            Externs.WellaTiaLoadRewardedVideoAd(mRewardedVideoAdPtr);
         }
 
         public bool IsReady()
         {
-            return Externs.WeMobIsRewardedVideoAdReady(mRewardedVideoAdPtr);
+            return Externs.WellaTiaIsRewardedVideoAdReady(mRewardedVideoAdPtr);
         }
 
         public void Show()
         {
-            Externs.WeMobShowRewardedVideoAd(mRewardedVideoAdPtr);
+            Externs.WellaTiaShowRewardedVideoAd(mRewardedVideoAdPtr);
         }
 
         public void Show(params int[] networkIds)
         {
-            Externs.WeMobShowRewardedVideoAdInNetworks(mRewardedVideoAdPtr, networkIds);
+            Externs.WellaTiaShowRewardedVideoAdInNetworks(mRewardedVideoAdPtr, networkIds);
         }
 
         public void Destroy()
@@ -98,7 +98,7 @@ namespace ValviVex.Platforms.iOS
             Dispose();
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidReceiveAdCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidReceiveAdCallback))]
         private static void RewardedVideoDidReceiveAdCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -108,7 +108,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidOpenCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidOpenCallback))]
         private static void RewardedVideoDidOpenCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -118,7 +118,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoWillLeaveApplicationCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoWillLeaveApplicationCallback))]
         private static void RewardedVideoWillLeaveApplicationCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -128,7 +128,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidCloseCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidCloseCallback))]
         private static void RewardedVideoDidCloseCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -138,7 +138,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidFailToReceiveAdWithErrorCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidFailToReceiveAdWithErrorCallback))]
         private static void RewardedVideoDidFailToReceiveAdWithErrorCallback(IntPtr rewardedVideoClient,
             int errorCode,
             string errorMessage)
@@ -154,7 +154,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidStartCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidStartCallback))]
         private static void RewardedVideoDidStartCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -164,7 +164,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidCompleteCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidCompleteCallback))]
         private static void RewardedVideoDidCompleteCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -174,7 +174,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidRewardCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidRewardCallback))]
         private static void RewardedVideoDidRewardCallback(IntPtr rewardedVideoClient,
             string rewardType,
             int rewardAmount)
@@ -190,7 +190,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobRewardVideoDidFailedToRewardCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaRewardVideoDidFailedToRewardCallback))]
         private static void RewardedVideoDidFailedToRewardCallback(IntPtr rewardedVideoClient)
         {
             var client = IntPtrToRewardedVideoClient(rewardedVideoClient);
@@ -205,25 +205,25 @@ namespace ValviVex.Platforms.iOS
             return ((GCHandle)rewardedVideoClient).Target as RewardedVideoClient;
         }
 
-        internal delegate void WeMobRewardVideoDidCloseCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidCloseCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoDidCompleteCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidCompleteCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoDidFailToReceiveAdWithErrorCallback(IntPtr rewardBasedVideoClient,
+        internal delegate void WellaTiaRewardVideoDidFailToReceiveAdWithErrorCallback(IntPtr rewardBasedVideoClient,
             int errorCode,
             string errorMessage);
 
-        internal delegate void WeMobRewardVideoDidFailedToRewardCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidFailedToRewardCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoDidOpenCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidOpenCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoDidReceiveAdCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidReceiveAdCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoDidRewardCallback(IntPtr rewardBasedVideoAdClient, string rewardType,
+        internal delegate void WellaTiaRewardVideoDidRewardCallback(IntPtr rewardBasedVideoAdClient, string rewardType,
             int rewardAmount);
 
-        internal delegate void WeMobRewardVideoDidStartCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoDidStartCallback(IntPtr rewardBasedVideoAdClient);
 
-        internal delegate void WeMobRewardVideoWillLeaveApplicationCallback(IntPtr rewardBasedVideoAdClient);
+        internal delegate void WellaTiaRewardVideoWillLeaveApplicationCallback(IntPtr rewardBasedVideoAdClient);
     }
 }

@@ -20,7 +20,7 @@ namespace ValviVex.Platforms.iOS
             get { return mSplashAdPtr; }
             set
             {
-                Externs.WeMobRelease(mSplashAdPtr);
+                Externs.WellaTiaRelease(mSplashAdPtr);
                 mSplashAdPtr = value;
             }
         }

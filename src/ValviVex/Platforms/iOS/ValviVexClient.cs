@@ -17,22 +17,22 @@ namespace ValviVex.Platforms.iOS
 
         public void Init(string appId)
         {
-            Externs.WeMobInit(appId);
+            Externs.WellaTiaInit(appId);
         }
 
         public void SetGdprConsent(bool consent)
         {
-            Externs.WeMobSetGdprConsent(consent);
+            Externs.WellaTiaSetGdprConsent(consent);
         }
 
         public void SetiOSAppPauseOnBackground(bool pause)
         {
-            Externs.WeMobSetiOSAppPauseOnBackground(pause);
+            Externs.WellaTiaSetiOSAppPauseOnBackground(pause);
         }
 
         public void SetLogEnable(bool enable)
         {
-            Externs.WeMobSetLogEnable(enable);
+            Externs.WellaTiaSetLogEnable(enable);
         }
     }
 }

@@ -15,8 +15,8 @@ namespace ValviVex.Platforms.iOS
         public ValviVexTrackerClient()
         {
             mTrackerClientPtr = (IntPtr)GCHandle.Alloc(this);
-            mTrackerPtr = Externs.WeMobCreateTracker(mTrackerClientPtr);
-            Externs.WeMobSetTrackerCallbacks(mTrackerPtr,
+            mTrackerPtr = Externs.WellaTiaCreateTracker(mTrackerClientPtr);
+            Externs.WellaTiaSetTrackerCallbacks(mTrackerPtr,
                 TrackAdRequestCallback,
                 TrackAdLoadedCallback,
                 TrackAdCallShowCallback,
@@ -36,7 +36,7 @@ namespace ValviVex.Platforms.iOS
             get { return mTrackerPtr; }
             set
             {
-                Externs.WeMobRelease(mTrackerPtr);
+                Externs.WellaTiaRelease(mTrackerPtr);
                 mTrackerPtr = value;
             }
         }
@@ -89,7 +89,7 @@ namespace ValviVex.Platforms.iOS
             return eventArgs;
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdRequestCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdRequestCallback))]
         private static void TrackAdRequestCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -101,7 +101,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdLoadedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdLoadedCallback))]
         private static void TrackAdLoadedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -113,7 +113,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdCallShowCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdCallShowCallback))]
         private static void TrackAdCallShowCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -125,7 +125,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdShownCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdShownCallback))]
         private static void TrackAdShownCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -137,7 +137,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdClickedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdClickedCallback))]
         private static void TrackAdClickedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -149,7 +149,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdClosedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdClosedCallback))]
         private static void TrackAdClosedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -161,7 +161,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackAdFailedToLoadCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackAdFailedToLoadCallback))]
         private static void TrackAdFailedToLoadCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -173,7 +173,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackVideoStartedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackVideoStartedCallback))]
         private static void TrackVideoStartedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -185,7 +185,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackVideoCompletedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackVideoCompletedCallback))]
         private static void TrackVideoCompletedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -197,7 +197,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackRewardedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackRewardedCallback))]
         private static void TrackRewardedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -209,7 +209,7 @@ namespace ValviVex.Platforms.iOS
             }
         }
 
-        [MonoPInvokeCallback(typeof(WeMobTrackRewardFailedCallback))]
+        [MonoPInvokeCallback(typeof(WellaTiaTrackRewardFailedCallback))]
         private static void TrackRewardFailedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType)
         {
@@ -226,37 +226,37 @@ namespace ValviVex.Platforms.iOS
             return ((GCHandle)trackerClient).Target as ValviVexTrackerClient;
         }
 
-        internal delegate void WeMobTrackAdCallShowCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdCallShowCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdClickedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdClickedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdClosedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdClosedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdFailedToLoadCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdFailedToLoadCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdLoadedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdLoadedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdRequestCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdRequestCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackAdShownCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackAdShownCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackRewardFailedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackRewardFailedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackRewardedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackRewardedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackVideoCompletedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackVideoCompletedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
 
-        internal delegate void WeMobTrackVideoStartedCallback(IntPtr trackerClient,
+        internal delegate void WellaTiaTrackVideoStartedCallback(IntPtr trackerClient,
             float eCPM, int networkId, string lineItemAdUnitId, string adUnitId, int adType);
     }
 }

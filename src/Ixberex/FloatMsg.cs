@@ -1,0 +1,10 @@
+namespace Ixberex
+{
+    /// <summary>
+    /// One floating message: the text a FloatMessageItem shows.
+    /// </summary>
+    public class FloatMsg
+    {
+        public string message;
+    }
+}

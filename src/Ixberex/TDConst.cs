@@ -1,0 +1,75 @@
+// Auto generate by tools
+// You should not modify this file
+using System.Collections.Generic;
+
+namespace Ixberex
+{
+    public class TDConst
+    {
+        #region TD_Field_Comment
+        /// <value>
+        /// Auto Generate Comment:常量名 (a ConstType name)
+        /// </value>
+        public string key
+        {
+            get
+            {
+                return m_Key;
+            }
+        }
+
+        /// <value>
+        /// Auto Generate Comment:值
+        /// </value>
+        public string value
+        {
+            get
+            {
+                return m_Value;
+            }
+        }
+        #endregion
+
+        #region TD_Field
+        private string m_Key;
+        private string m_Value;
+        #endregion
+
+        #region TD_Func
+        public TDConst()
+        {
+        }
+
+        public void Reset()
+        {
+        }
+
+        public void ReadRow(DataStreamReader dataR, int[] filedIndex)
+        {
+            int fieldIdx;
+            while ((fieldIdx = dataR.MoreFieldOnRow()) != -1)
+            {
+                switch (filedIndex[fieldIdx])
+                {
+                    case 0:
+                        m_Key = dataR.ReadString();
+                        break;
+                    case 1:
+                        m_Value = dataR.ReadString();
+                        break;
+                    default:
+                        break;
+                }
+            }
+        }
+
+        public static Dictionary<string, int> GetFieldHeadIndex()
+        {
+            Dictionary<string, int> dicFieldIndex = new Dictionary<string, int>(2);
+            dicFieldIndex.Add("Key", 0);
+            dicFieldIndex.Add("Value", 1);
+            return dicFieldIndex;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace SydaTia.Game
+{
+    public enum BoxType
+    {
+        None = 0,
+        Free,
+        SmallBox,
+        BigBox
+    }
+}

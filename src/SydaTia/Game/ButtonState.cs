@@ -1,0 +1,10 @@
+namespace SydaTia.Game
+{
+    public enum ButtonState
+    {
+        CostCoin,
+        CostDiamond,
+        Ad,
+        Lock
+    }
+}

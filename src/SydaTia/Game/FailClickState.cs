@@ -1,0 +1,11 @@
+namespace SydaTia.Game
+{
+    public enum FailClickState
+    {
+        None = 0,
+        Max,
+        Currently,
+        NotEnoughMoney,
+        NotEnoughGrid
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DOTween's PathType (DG.Tweening): straight segments or a Catmull-Rom curve through the waypoints.
+namespace DG.Tweening
+{
+    public enum PathType
+    {
+        Linear,
+        CatmullRom,
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the engine's UnityEvent<T0> (UnityEngine.Events): an event with one argument (Toggle.onValueChanged).
+using System;
+
+namespace UnityEngine.Events
+{
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction<T0> call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (Delegate call in PrepareInvoke())
+            {
+                ((UnityAction<T0>)call)(arg0);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the engine's QualitySettings (UnityEngine): kept values, no effect.
+namespace UnityEngine
+{
+    public static class QualitySettings
+    {
+        public static int vSyncCount { get; set; } = 1;
+        public static int antiAliasing { get; set; }
+        public static int GetQualityLevel() => 0;
+        public static void SetQualityLevel(int index) { }
+    }
+}

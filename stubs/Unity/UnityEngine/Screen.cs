@@ -1,0 +1,20 @@
+// Stand-in for the engine's Screen (UnityEngine): a 1080x1920 portrait screen.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1080;
+        public static int height { get; set; } = 1920;
+        public static float dpi => 440f;
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+        public static bool fullScreen { get; set; } = true;
+        public static Rect safeArea => new Rect(0f, 0f, width, height);
+
+        public static void SetResolution(int w, int h, bool full)
+        {
+            width = w;
+            height = h;
+            fullScreen = full;
+        }
+    }
+}

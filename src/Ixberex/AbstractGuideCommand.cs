@@ -5,18 +5,14 @@ namespace Ixberex
     /// <summary>
     /// One action of a guide step, built by class name from the guide data. GuideMgr calls
     /// SetParam, then Start; the command calls FinishStep when what it waits for has happened,
-    /// and the step then calls OnFinish(false). A step cut short calls OnFinish(true).
+    /// and when its step ends every command of it gets OnFinish(false) (true: cleaned up without its
+    /// step having ended).
     /// </summary>
     public abstract class AbstractGuideCommand
     {
         private Action<AbstractGuideCommand> m_OnFinishListener;
         private bool m_IsRunning;
         private bool m_IsFinish;
-
-        public bool isFinish
-        {
-            get { return m_IsFinish; }
-        }
 
         public virtual void SetParam(object[] pv)
         {

@@ -8,50 +8,17 @@ namespace Ixberex
     /// <summary>
     /// Loads assets by name from Resources and caches them. ResLoader instances count their
     /// holds, and an asset leaves the cache when no loader holds it. An asset asked for untyped
-    /// is loaded as the type it was last asked for by name (GetAsset&lt;T&gt;, AudioMgr, the asset
-    /// type table), else as Resources gives it.
+    /// is loaded as the type it was last asked for by that name (GetAsset&lt;T&gt;, sprites, sounds),
+    /// else as Resources gives it for the name as given.
     /// </summary>
     public class ResMgr : TMonoSingleton<ResMgr>
     {
-        /// <summary>
-        /// Optional text asset: one "name&lt;TAB&gt;type" line an asset (type: GameObject, Sprite,
-        /// AudioClip, ... as in UnityEngine), for assets loaded without a type.
-        /// </summary>
-        private const string ASSET_TYPE_TABLE = "AssetTypeTable";
-
         private Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
         private Dictionary<string, int> m_RefCounts = new Dictionary<string, int>();
         private Dictionary<string, Type> m_AssetTypes = new Dictionary<string, Type>();
-        private bool m_IsInit;
-
         public void InitResMgr()
         {
-            if (m_IsInit)
-            {
-                return;
-            }
-            m_IsInit = true;
             Log.i("Init[ResMgr]");
-
-            TextAsset table = Resources.Load<TextAsset>(ASSET_TYPE_TABLE);
-            if (table == null)
-            {
-                return;
-            }
-            string[] lines = table.text.Split('\n');
-            for (int i = 0; i < lines.Length; ++i)
-            {
-                string[] fields = lines[i].Trim().Split('\t');
-                if (fields.Length < 2)
-                {
-                    continue;
-                }
-                Type type = typeof(Object).Assembly.GetType("UnityEngine." + fields[1].Trim());
-                if (type != null)
-                {
-                    m_AssetTypes[fields[0].Trim()] = type;
-                }
-            }
         }
 
         /// <summary>
@@ -65,7 +32,7 @@ namespace Ixberex
         /// <summary>
         /// Notes the type an asset name stands for, so untyped loads give that type.
         /// </summary>
-        public void SetAssetType(string name, Type type)
+        private void SetAssetType(string name, Type type)
         {
             if (!string.IsNullOrEmpty(name) && type != null)
             {

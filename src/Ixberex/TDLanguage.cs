@@ -1,5 +1,4 @@
-// Auto generate by tools
-// You should not modify this file
+// Written in the same form as the generated TD* table files.
 using System.Collections.Generic;
 
 namespace Ixberex
@@ -8,7 +7,7 @@ namespace Ixberex
     {
         #region TD_Field_Comment
         /// <value>
-        /// Auto Generate Comment:文本键
+        /// The text's key
         /// </value>
         public string key
         {
@@ -19,7 +18,7 @@ namespace Ixberex
         }
 
         /// <value>
-        /// Auto Generate Comment:文本
+        /// The text shown
         /// </value>
         public string value
         {

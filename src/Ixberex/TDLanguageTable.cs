@@ -1,5 +1,4 @@
-// Auto generate by tools
-// You should not modify this file
+// Written in the same form as the generated TD* table files.
 using System.Collections.Generic;
 
 namespace Ixberex

@@ -1,5 +1,5 @@
-// Stand-in for the engine's Application (UnityEngine): runs as the editor on this machine; persistentDataPath
-// can be set (by the Player and tests); OpenURL and Quit only log.
+// Stand-in for the engine's Application (UnityEngine): persistentDataPath can be set (by the Player and tests;
+// ./save by default); OpenURL and Quit only log; the network is reachable unless a test says otherwise.
 using System;
 using System.IO;
 
@@ -11,30 +11,11 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get
-            {
-                if (s_PersistentDataPath == null)
-                {
-                    s_PersistentDataPath = Path.Combine(Directory.GetCurrentDirectory(), "save");
-                }
-                return s_PersistentDataPath;
-            }
+            get { return s_PersistentDataPath ?? (s_PersistentDataPath = Path.Combine(Directory.GetCurrentDirectory(), "save")); }
             set { s_PersistentDataPath = value; }
         }
 
-        public static string dataPath => AppContext.BaseDirectory;
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string temporaryCachePath => Path.GetTempPath();
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool isPlaying => true;
-        public static bool isEditor => true;
-        public static bool isMobilePlatform => false;
-        public static string version => "1.0";
-        public static string identifier => "com.example.game";
-        public static string productName => "Game";
-        public static string companyName => "Company";
-        public static string unityVersion => "2019.4";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         public static event Action quitting;
@@ -47,12 +28,12 @@ namespace UnityEngine
         public static void Quit()
         {
             Debug.Log("Application.Quit");
-            quitting?.Invoke();
+            RaiseQuitting();
         }
 
-        public static void Quit(int exitCode)
+        internal static void RaiseQuitting()
         {
-            Quit();
+            quitting?.Invoke();
         }
     }
 }

@@ -8,39 +8,13 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float spatialBlend { get; set; }
-        public int priority { get; set; } = 128;
-        public float time { get; set; }
-
         public bool isPlaying => m_End >= 0f && (loop || Time.unscaledTime < m_End);
 
-        public void Play()
-        {
-            m_End = Time.unscaledTime + (clip != null ? clip.length : 0f);
-        }
-
-        public void Play(ulong delay) => Play();
-
-        public void PlayDelayed(float delay)
-        {
-            Play();
-            m_End += delay;
-        }
-
-        public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f)
-        {
-        }
-
+        public void Play() => m_End = Time.unscaledTime + (clip != null ? clip.length : 0f);
         public void Stop() => m_End = -1f;
-        public void Pause() => m_End = -1f;
-        public void UnPause() => Play();
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f)
-        {
-        }
+        public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f) { }
     }
 }

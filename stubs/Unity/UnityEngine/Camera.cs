@@ -1,5 +1,5 @@
 // Stand-in for the engine's Camera (UnityEngine): renders nothing; converts between screen (Screen.width x
-// Screen.height pixels) and world points from its pose, orthographicSize or fieldOfView.
+// Screen.height pixels) and world points from its pose and orthographicSize (or fieldOfView when not orthographic).
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -9,11 +9,6 @@ namespace UnityEngine
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public Color backgroundColor { get; set; } = Color.black;
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
         public float aspect => (float)Screen.width / Screen.height;
 
         /// <summary>The enabled camera tagged "MainCamera" (or else the first camera) in the scene.</summary>
@@ -24,7 +19,7 @@ namespace UnityEngine
                 Camera[] all = FindObjectsOfType<Camera>();
                 foreach (Camera c in all)
                 {
-                    if (c.CompareTag("MainCamera"))
+                    if (c.CompareTag("MainCamera") && c.enabled)
                     {
                         return c;
                     }
@@ -33,8 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras => FindObjectsOfType<Camera>();
-
         /// <summary>Half the view's height at a distance in front of the camera.</summary>
         private float HalfHeight(float distance) =>
             orthographic ? orthographicSize : distance * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
@@ -42,7 +35,7 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float h = HalfHeight(p.z);
-            Vector3 local = new Vector3((p.x / pixelWidth - 0.5f) * 2f * h * aspect, (p.y / pixelHeight - 0.5f) * 2f * h, p.z);
+            Vector3 local = new Vector3((p.x / Screen.width - 0.5f) * 2f * h * aspect, (p.y / Screen.height - 0.5f) * 2f * h, p.z);
             return transform.position + transform.rotation * local;
         }
 
@@ -50,24 +43,9 @@ namespace UnityEngine
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
             float h = HalfHeight(local.z);
-            if (h == 0f)
-            {
-                h = 1e-5f;
-            }
-            return new Vector3((local.x / (2f * h * aspect) + 0.5f) * pixelWidth, (local.y / (2f * h) + 0.5f) * pixelHeight, local.z);
+            h = h == 0f ? 1e-5f : h;
+            return new Vector3((local.x / (2f * h * aspect) + 0.5f) * Screen.width, (local.y / (2f * h) + 0.5f) * Screen.height, local.z);
         }
-
-        public Vector3 ViewportToWorldPoint(Vector3 p) => ScreenToWorldPoint(new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z));
-
-        public Vector3 WorldToViewportPoint(Vector3 p)
-        {
-            Vector3 s = WorldToScreenPoint(p);
-            return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z);
-        }
-
-        public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z);
-
-        public Vector3 ViewportToScreenPoint(Vector3 p) => new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z);
 
         public Ray ScreenPointToRay(Vector3 p)
         {
@@ -77,7 +55,5 @@ namespace UnityEngine
             }
             return new Ray(transform.position, ScreenToWorldPoint(new Vector3(p.x, p.y, 1f)) - transform.position);
         }
-
-        public Ray ViewportPointToRay(Vector3 p) => ScreenPointToRay(ViewportToScreenPoint(p));
     }
 }

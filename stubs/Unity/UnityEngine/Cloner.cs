@@ -41,6 +41,11 @@ namespace UnityEngine
                 }
             }
             GameObject.s_Roots.Add(root);
+            if (parent == null || worldStays)
+            {
+                root.transform.position = srcGo.transform.position;
+                root.transform.rotation = srcGo.transform.rotation;
+            }
             if (parent != null)
             {
                 root.transform.SetParent(parent, worldStays);
@@ -54,8 +59,8 @@ namespace UnityEngine
 
         internal static void Wake(Object clone)
         {
-            GameObject go = clone is GameObject g ? g : ((Component)clone).gameObject;
-            if (go.inScene && go.activeInHierarchy)
+            GameObject go = clone is GameObject g ? g : (clone as Component)?.gameObject;
+            if (go != null && go.inScene && go.activeInHierarchy)
             {
                 go.Activate();
             }

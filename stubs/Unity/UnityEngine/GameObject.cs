@@ -9,6 +9,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal static readonly List<GameObject> s_Roots = new List<GameObject>();
+        private static readonly string[] s_UiNamespaces = { "UnityEngine.UI", "UnityEngine.EventSystems", "TMPro", "DoozyUI" };
 
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
@@ -159,16 +160,25 @@ namespace UnityEngine
             return AddMissingEngineComponent(type);
         }
 
-        /// <summary>A placeholder (standing in for scene or prefab content) asked for a missing engine component gets a blank one.</summary>
+        /// <summary>A placeholder asked for a missing engine (or plug-in) component gets a blank one; not a UI widget, which
+        /// callers (and the Player) ask for to learn what an object is. Placeholders stand in for scene or prefab content:
+        /// objects made by the stand-in (Resources, field fill) or carrying a project component. An object made by the
+        /// stand-in, asked for a project behaviour it lacks, gets it too, as its missing prefab would have carried it.</summary>
         private Component AddMissingEngineComponent(Type type)
         {
+            if (m_Placeholder && typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract
+                && type.Assembly != typeof(Object).Assembly)
+            {
+                return AddComponent(type);
+            }
             bool placeholder = m_Placeholder;
             foreach (Component c in m_Components)
             {
                 placeholder |= c.GetType().Assembly != typeof(Object).Assembly;
             }
-            if (!placeholder || type.IsAbstract || type.Namespace != "UnityEngine" || type.Assembly != typeof(Object).Assembly
-                || !typeof(Component).IsAssignableFrom(type) || typeof(MonoBehaviour).IsAssignableFrom(type))
+            if (!placeholder || type.IsAbstract || type.Assembly != typeof(Object).Assembly || !typeof(Component).IsAssignableFrom(type)
+                || typeof(Transform).IsAssignableFrom(type) || type == typeof(Component) || type == typeof(Behaviour) || type == typeof(MonoBehaviour)
+                || Array.IndexOf(s_UiNamespaces, type.Namespace) >= 0)
             {
                 return null;
             }

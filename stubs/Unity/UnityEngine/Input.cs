@@ -1,16 +1,12 @@
 // Stand-in for the engine's Input (UnityEngine): no mouse, keyboard or touch here, so nothing is ever
-// pressed (touches reach the game through the EasyTouch stand-in).
+// pressed (touches reach the game through the EasyTouch stand-in; buttons through the Player).
 namespace UnityEngine
 {
     public static class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
         public static Vector3 mousePosition => Vector3.zero;
-        public static bool anyKey => false;
-        public static bool anyKeyDown => false;
         public static int touchCount => 0;
-        public static bool touchSupported => false;
-        public static bool mousePresent => false;
 
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
@@ -18,7 +14,5 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => false;
         public static bool GetKeyDown(KeyCode key) => false;
         public static bool GetKeyUp(KeyCode key) => false;
-        public static float GetAxis(string name) => 0f;
-        public static float GetAxisRaw(string name) => 0f;
     }
 }

@@ -32,11 +32,6 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool Has(MonoBehaviour target, string name)
-        {
-            return Find(target.GetType(), name) != null;
-        }
-
         internal static void Send(MonoBehaviour target, string name, object arg = null)
         {
             MethodInfo m = Find(target.GetType(), name);

@@ -19,46 +19,17 @@ namespace UnityEngine
             set { m_Name = value; }
         }
 
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
+        public int GetInstanceID() => m_InstanceId;
 
-        internal static bool IsNull(Object o)
-        {
-            return ReferenceEquals(o, null) || o.m_Destroyed;
-        }
+        /// <summary>Null, or destroyed (which the engine's == treats as null).</summary>
+        internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
 
-        public static bool operator ==(Object a, Object b)
-        {
-            bool an = IsNull(a), bn = IsNull(b);
-            return an || bn ? an && bn : ReferenceEquals(a, b);
-        }
-
-        public static bool operator !=(Object a, Object b)
-        {
-            return !(a == b);
-        }
-
-        public static implicit operator bool(Object o)
-        {
-            return !IsNull(o);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Object o ? this == o : other == null && m_Destroyed;
-        }
-
-        public override int GetHashCode()
-        {
-            return m_InstanceId;
-        }
-
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
+        public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && m_Destroyed;
+        public override int GetHashCode() => m_InstanceId;
+        public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj, float t = 0f) => PlayerLoop.QueueDestroy(obj, t);
         public static void DestroyImmediate(Object obj) => PlayerLoop.DestroyNow(obj);

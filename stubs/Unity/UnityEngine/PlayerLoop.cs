@@ -83,6 +83,7 @@ namespace UnityEngine
         public static void SendApplicationQuit()
         {
             SendToActive("OnApplicationQuit", null);
+            Application.RaiseQuitting();
         }
 
         private static void SendToActive(string message, object arg)

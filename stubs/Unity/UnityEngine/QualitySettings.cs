@@ -4,8 +4,5 @@ namespace UnityEngine
     public static class QualitySettings
     {
         public static int vSyncCount { get; set; } = 1;
-        public static int antiAliasing { get; set; }
-        public static int GetQualityLevel() => 0;
-        public static void SetQualityLevel(int index) { }
     }
 }

@@ -8,10 +8,8 @@ namespace UnityEngine
         private Material m_Instance;
 
         public bool enabled { get; set; } = true;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
 
         public Material sharedMaterial
         {
@@ -31,18 +29,6 @@ namespace UnityEngine
                 return m_Instance;
             }
             set { m_Shared = m_Instance = value; }
-        }
-
-        public Material[] materials
-        {
-            get { return new[] { material }; }
-            set { material = value != null && value.Length > 0 ? value[0] : null; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return new[] { m_Shared }; }
-            set { sharedMaterial = value != null && value.Length > 0 ? value[0] : null; }
         }
     }
 }

@@ -3,18 +3,9 @@ namespace UnityEngine
 {
     public static class Screen
     {
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
+        public static int width => 1080;
+        public static int height => 1920;
         public static float dpi => 440f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; } = true;
-        public static Rect safeArea => new Rect(0f, 0f, width, height);
-
-        public static void SetResolution(int w, int h, bool full)
-        {
-            width = w;
-            height = h;
-            fullScreen = full;
-        }
     }
 }

@@ -1,7 +1,7 @@
 // Part of the engine stand-in (UnityEngine): there is no scene or prefab data, so when a project component is
 // added, each serialized reference field (public or [SerializeField]) that is null gets a blank child
 // GameObject named after the field carrying the field's type (an asset type gets a blank asset named after
-// the field); lists and arrays stay empty. A type already being filled further up is skipped (no loops).
+// the field); lists and arrays are empty ones, as the engine's serializer makes them. A type already being filled further up is skipped (no loops).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -55,6 +55,14 @@ namespace UnityEngine
                 foreach (FieldInfo f in SerializedFields(type))
                 {
                     Type ft = f.FieldType;
+                    if (f.GetValue(c) == null && ft.IsArray)
+                    {
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    }
+                    else if (f.GetValue(c) == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                    {
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                    }
                     if (!typeof(Object).IsAssignableFrom(ft) || ft.IsAbstract || s_Filling.Contains(ft) || !Object.IsNull((Object)f.GetValue(c)))
                     {
                         continue;

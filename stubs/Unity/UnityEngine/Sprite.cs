@@ -4,7 +4,6 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Rect rect { get; set; } = new Rect(0f, 0f, 100f, 100f);
-        public Texture texture { get; set; }
         public Vector2 pivot { get; set; } = new Vector2(50f, 50f);
         public float pixelsPerUnit { get; set; } = 100f;
     }

@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         private Transform m_Parent;
         private readonly List<Transform> m_Children = new List<Transform>();
+
         internal List<Transform> Children() => new List<Transform>(m_Children);
 
         public Vector3 localPosition { get; set; }
@@ -129,7 +130,17 @@ namespace UnityEngine
             GameObject.s_Roots.Remove(gameObject);
         }
 
-        public Transform GetChild(int index) => m_Children[index];
+        /// <summary>A placeholder asked for a child its missing prefab would have held gets blank ones up to it.</summary>
+        public Transform GetChild(int index)
+        {
+            while (gameObject.m_Placeholder && index >= m_Children.Count && index >= 0)
+            {
+                GameObject child = new GameObject("Child" + m_Children.Count, !gameObject.inScene);
+                child.m_Placeholder = true;
+                child.transform.SetParent(this, false);
+            }
+            return m_Children[index];
+        }
 
         public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
 

@@ -1,20 +1,8 @@
-// Stand-in for the engine's SceneManager (UnityEngine.SceneManagement): one scene that is always loaded.
+// Stand-in for the engine's SceneManager (UnityEngine.SceneManagement): the project imports the namespace but
+// loads no scene (there is one, made in code), so only the namespace and this empty class exist.
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static int sceneCount => 1;
-
-        public static Scene GetActiveScene() => new Scene();
-
-        public static void LoadScene(string sceneName)
-        {
-            Debug.Log("SceneManager.LoadScene: " + sceneName);
-        }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            Debug.Log("SceneManager.LoadScene: " + sceneBuildIndex);
-        }
     }
 }

@@ -145,6 +145,9 @@ namespace Game.Tests
             }
             typeof(DataClassHandler<GameData>).GetField("m_Data", BindingFlags.Static | BindingFlags.NonPublic)
                 .SetValue(null, null);
+            // The tables load again on each start; the plane sounds are added to, not replaced.
+            ((System.Collections.IDictionary)typeof(TDPlaneTable)
+                .GetField("m_DicPlaneAudis", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             foreach (FieldInfo f in typeof(HedgehogTeam.EasyTouch.EasyTouch)
                 .GetFields(BindingFlags.Static | BindingFlags.NonPublic))
             {

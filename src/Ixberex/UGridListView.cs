@@ -5,12 +5,13 @@ using UnityEngine;
 namespace Ixberex
 {
     /// <summary>
-    /// List of cells made from an item template: the list's first child carrying a UListItemView
-    /// (else its first child), hidden once found. SetDataCount shows that many cells, making more
+    /// List of cells made from an item template: the serialized item prefab, else the list's first
+    /// child carrying a UListItemView (else its first child), hidden once found. SetDataCount shows that many cells, making more
     /// as needed, and hands each cell's root Transform and row index to the cell renderer.
     /// </summary>
     public class UGridListView : MonoBehaviour
     {
+        [SerializeField]
         private GameObject m_ItemTemplate;
         private Action<Transform, int> m_CellRenderer;
         private List<GameObject> m_Cells = new List<GameObject>();
@@ -53,17 +54,12 @@ namespace Ixberex
 
         private GameObject GetTemplate()
         {
-            if (m_ItemTemplate != null)
-            {
-                return m_ItemTemplate;
-            }
-            for (int i = 0; i < transform.childCount; ++i)
+            for (int i = 0; i < transform.childCount && m_ItemTemplate == null; ++i)
             {
                 GameObject child = transform.GetChild(i).gameObject;
                 if (child.GetComponent<UListItemView>() != null)
                 {
                     m_ItemTemplate = child;
-                    break;
                 }
             }
             if (m_ItemTemplate == null && transform.childCount > 0)

@@ -1,7 +1,7 @@
 // Stands in for the engine's player: it loads the first scene (one GameObject carrying SydaTia.Game.AppLoader),
 // runs frames in real time at about 60 a second, and reads commands from standard input in place of the touch
 // screen and the display, one a line:
-//   click NAME      clicks the active, interactable Button whose object is named NAME (or whose path ends with NAME)
+//   click NAME      taps (touch events over the UI, then the click) the active, interactable Button whose object is named NAME (or whose path ends with NAME)
 //   toggle NAME     clicks (flips) the active, interactable Toggle found the same way
 //   wait SECONDS    runs frames for that long
 //   screen          prints the active objects under the UI root "UIRoot", indented by depth, with their texts
@@ -14,6 +14,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
+using HedgehogTeam.EasyTouch;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -141,9 +142,13 @@ namespace Player
             {
                 if (target.IsActive() && target.IsInteractable() && Matches(target.transform, name))
                 {
+                    // A tap on the screen: the touch events see it over the UI, the button gets the click.
+                    Gesture gesture = new Gesture(target.transform.position, true);
+                    EasyTouch.RaiseTouchStart(gesture);
                     PointerEventData data = new PointerEventData(EventSystem.current);
                     data.pointerPress = target.gameObject;
                     ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
+                    EasyTouch.RaiseTouchUp(gesture);
                     return;
                 }
             }

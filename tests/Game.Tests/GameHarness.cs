@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using HedgehogTeam.EasyTouch;
 using Ixberex;
 using SydaTia.Game;
 using UnityEngine;
@@ -100,16 +101,19 @@ namespace Game.Tests
             Assert.True(done(), "not reached within " + maxSeconds + " s");
         }
 
-        /// <summary>Clicks the active, interactable Button or Toggle named name, as the Player's click does.</summary>
+        /// <summary>Taps the active, interactable Button or Toggle named name, as the Player's click does.</summary>
         public static void Click(string name)
         {
             foreach (Selectable target in UnityEngine.Object.FindObjectsOfType<Selectable>())
             {
                 if (target.IsActive() && target.IsInteractable() && target.name == name)
                 {
+                    Gesture gesture = new Gesture(target.transform.position, true);
+                    EasyTouch.RaiseTouchStart(gesture);
                     PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
                     data.pointerPress = target.gameObject;
                     ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
+                    EasyTouch.RaiseTouchUp(gesture);
                     PlayerLoop.Step(Frame);
                     return;
                 }

@@ -231,15 +231,16 @@ namespace Ixberex
             {
                 return;
             }
-            // The words only point the way: a node the panel cannot place its hint on must not
-            // stop the step.
+            // The words only point the way: a node the panel cannot place its hint on (it throws)
+            // must not stop the step.
             try
             {
                 TMonoSingleton<UIMgr>.S.OpenTopPanel(UIID.GuideWordsPanel, null, args);
             }
             catch (Exception e)
             {
-                Log.e("Guide words of step {0}: {1}", step.stepId, e);
+                Exception cause = e.InnerException != null ? e.InnerException : e;
+                Log.w("Guide words of step {0} not placed: {1}", step.stepId, cause.Message);
             }
         }
     }

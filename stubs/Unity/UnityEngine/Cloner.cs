@@ -72,6 +72,7 @@ namespace UnityEngine
             dst.layer = src.layer;
             dst.tag = src.tag;
             dst.m_Placeholder = src.m_Placeholder;
+            dst.m_BlankPrefab = src.m_BlankPrefab;
             dst.m_ActiveSelf = src.activeSelf;
             map[src] = dst;
             RectTransform st = (RectTransform)src.transform, dt = (RectTransform)dst.transform;

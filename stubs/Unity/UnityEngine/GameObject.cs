@@ -15,6 +15,9 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_IsAsset;
         internal bool m_Placeholder;
+        // A prefab placeholder whose name matched no project behaviour (and its clones).
+        internal bool m_BlankPrefab;
+        private static readonly Dictionary<Type, bool> s_IsLeaf = new Dictionary<Type, bool>();
         private Transform m_Transform;
 
         public GameObject() : this("New Game Object")
@@ -162,12 +165,14 @@ namespace UnityEngine
 
         /// <summary>A placeholder asked for a missing engine (or plug-in) component gets a blank one; not a UI widget, which
         /// callers (and the Player) ask for to learn what an object is. Placeholders stand in for scene or prefab content:
-        /// objects made by the stand-in (Resources, field fill) or carrying a project component. An object made by the
-        /// stand-in, asked for a project behaviour it lacks, gets it too, as its missing prefab would have carried it.</summary>
+        /// objects made by the stand-in (Resources, field fill) or carrying a project component. A prefab placeholder
+        /// that carries no project behaviour, asked for one (a concrete class no other class derives from), gets it,
+        /// as its missing prefab would have carried it.</summary>
         private Component AddMissingEngineComponent(Type type)
         {
-            if (m_Placeholder && typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract
-                && type.Assembly != typeof(Object).Assembly)
+            if (m_BlankPrefab && typeof(MonoBehaviour).IsAssignableFrom(type) && !type.IsAbstract
+                && type.Assembly != typeof(Object).Assembly && IsLeaf(type)
+                && !m_Components.Exists(c => c.GetType().Assembly != typeof(Object).Assembly))
             {
                 return AddComponent(type);
             }
@@ -183,6 +188,16 @@ namespace UnityEngine
                 return null;
             }
             return AddComponent(type);
+        }
+
+        private static bool IsLeaf(Type type)
+        {
+            if (!s_IsLeaf.TryGetValue(type, out bool leaf))
+            {
+                leaf = Array.TrueForAll(type.Assembly.GetTypes(), t => t.BaseType != type);
+                s_IsLeaf[type] = leaf;
+            }
+            return leaf;
         }
 
         public T[] GetComponents<T>() => m_Components.FindAll(c => c is T && !c.m_Destroyed).ConvertAll(c => (T)(object)c).ToArray();

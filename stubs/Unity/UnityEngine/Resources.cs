@@ -90,6 +90,7 @@ namespace UnityEngine
             {
                 prefab.AddComponent(behaviour);
             }
+            prefab.m_BlankPrefab = behaviour == null;
             return prefab;
         }
 

@@ -69,7 +69,10 @@ namespace UnityEngine
                     }
                     if (ft == typeof(GameObject))
                     {
-                        f.SetValue(c, MakeChild(c, f.Name));
+                        // A bare GameObject reference is often a prefab: it may be asked for the behaviour it carries.
+                        GameObject child = MakeChild(c, f.Name);
+                        child.m_BlankPrefab = true;
+                        f.SetValue(c, child);
                     }
                     else if (typeof(Transform).IsAssignableFrom(ft))
                     {

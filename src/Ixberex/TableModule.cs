@@ -58,6 +58,11 @@ namespace Ixberex
 
             TDTaskTable.InitQuest();
             TDPlaneTable.SortAudio();
+            // The hit sounds are audio clips: noted so ShootAudioMgr's untyped load gets one.
+            foreach (TDPlane plane in TDPlaneTable.dataList)
+            {
+                plane.LstPlaneAudio.ForEach(sound => TMonoSingleton<ResMgr>.S.LoadAsset(sound, typeof(AudioClip)));
+            }
 
             m_IsTableLoadFinish = true;
         }

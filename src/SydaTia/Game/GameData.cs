@@ -443,7 +443,7 @@ namespace SydaTia.Game
         public void AddSpeedUpTime()
         {
             TSingleton<EventSystem>.S.Send(EventID.CheckSpeedUp);
-            if (m_SpeedUpLeftTime <= 0)
+            if (SpeedUpChecker() <= 0)
             {
                 speedUpTimeStamp = GameExtensions.GetTimeStampAfterSec(GameExtensions.GetTimeStamp(), Define.SPEED_UP_TIME);
             }

@@ -28,7 +28,7 @@ namespace SydaTia.Game
         private void ClickAd()
         {
             PlayerInfoMgr.AddDiamond(111111);
-            DataClassHandler<GameData>.data.dailyDiamond++;
+            DataClassHandler<GameData>.data.dailyDiamond--;
             // Save right after the change so the diamonds and the counter persist together.
             DataClassHandler<GameData>.Save();
             UpdateBtnDes();

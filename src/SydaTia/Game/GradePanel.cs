@@ -109,8 +109,11 @@ namespace SydaTia.Game
         
         void UpdateGrade(int key,params object[] para)
         {
-            // The row for grade+1 is read without a null check, so the table must hold it.
-            m_Next = new BigInteger(TDGradeTable.GetData(DataClassHandler<GameData>.data.grade + 1).damge_Value);
+            // At the top grade there is no next row, and m_Next keeps its last value.
+            if (TDGradeTable.GetData(DataClassHandler<GameData>.data.grade + 1) != null)
+            {
+                m_Next = new BigInteger(TDGradeTable.GetData(DataClassHandler<GameData>.data.grade + 1).damge_Value);
+            }
             // At grade 0 there is no previous row, and m_Before keeps its last value (0 on the
             // first open).
             if (TDGradeTable.GetData(DataClassHandler<GameData>.data.grade - 1) != null)

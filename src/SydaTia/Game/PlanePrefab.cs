@@ -87,9 +87,9 @@ namespace SydaTia.Game
                 return;
             }
             
-            // Only Creat cells aim and fire. The event arguments are the cell id, the target enemy
+            // Only Shoot cells aim and fire. The event arguments are the cell id, the target enemy
             // and the damage, in that order.
-            if (m_Info.type != (int)GridType.Creat)
+            if (m_Info.type != (int)GridType.Shoot)
             {
                 return;
             }

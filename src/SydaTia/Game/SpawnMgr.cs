@@ -118,6 +118,7 @@ namespace SydaTia.Game
 
 			DataClassHandler<GameData>.data.AddDiamont(reward);
 
+			m_CoinCount += count;
 			for (int i = 0; i < count; i++)
 			{
 				GameObject go = TMonoSingleton<GameObjectPoolMgr>.S.Allocate("GemDrop");

@@ -247,11 +247,11 @@ namespace SydaTia.Game
 
 		private void ShowTxt(FailClickState state)
 		{
-			if (state == FailClickState.NotEnoughMoney)
+			if (state == FailClickState.Currently)
 			{
 				m_TxtWaingBuy.text = TDLanguageTable.Get("NotEnoughMoney");
 			}
-			else if (state == FailClickState.NotEnoughGrid)
+			else if (state == FailClickState.Max)
 			{
 				m_TxtWaingBuy.text = TDLanguageTable.Get("NotEnoughGrid");
 			}

@@ -209,8 +209,8 @@ namespace SydaTia.Game
 
         public void DeletePlane(GridItem move)
         {
-            GameObjectPoolMgr.S.Recycle(move.PlanlPrefab.gameObject);
             DataClassHandler<GameData>.data.RemoveGridInfo(move.Info);
+            GameObjectPoolMgr.S.Recycle(move.PlanlPrefab.gameObject);
             move.SetPrefab(null, false, false, false);
             AddEmptyGrid(move);
         }

@@ -115,7 +115,7 @@ namespace SydaTia.Game{
                 if (m_FreeBoxCount >= 10) {
                     // If AddNewPlane returns null, the counter is not reset. It stays at 10 or
                     // more, so a box is retried every run until one is placed.
-                    var grid = TSingleton<MergeMgr> .S.AddNewPlane (TDCannonBoxTable.GetRandomFreeLevel (), -1, GridType.Spwan, BoxType.SmallBox, false);
+                    var grid = TSingleton<MergeMgr> .S.AddNewPlane (TDCannonBoxTable.GetRandomFreeLevel (), -1, GridType.Spwan, BoxType.Free, false);
                     if (grid != null) {
                         m_FreeBoxCount = 0;
                         m_FreeBox = true;

@@ -92,7 +92,7 @@ namespace SydaTia.Game
             switch (state)
             {
                 case ButtonState.CostCoin:
-                    if (PlayerInfoMgr.AddCoins(-Price))
+                    if (CheckBtnAvailiable() && PlayerInfoMgr.AddCoins(-Price))
                     {
                         if (CheckBtnAvailiable())
                         {
@@ -107,7 +107,7 @@ namespace SydaTia.Game
                     }
                     break;
                 case ButtonState.CostDiamond:
-                    if (PlayerInfoMgr.AddDiamond(-data.starPrice))
+                    if (CheckBtnAvailiable() && PlayerInfoMgr.AddDiamond(-data.starPrice))
                     {
                         if (CheckBtnAvailiable())
                         {

@@ -9,7 +9,9 @@ namespace UnityEditor.Platforms
 {
     public class InterstitialClient : IInterstitialClient
     {
-        private readonly string m_AdUnitId;
+        protected readonly string m_AdUnitId;
+        private readonly string m_Kind;
+        private readonly int m_AdType;
         private bool m_IsReady;
 
         public event EventHandler<EventArgs> OnAdLoaded;
@@ -18,21 +20,27 @@ namespace UnityEditor.Platforms
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        public InterstitialClient(string adUnitId)
+        public InterstitialClient(string adUnitId) : this(adUnitId, "Interstitial", ValviVexTrackerClient.AD_TYPE_INTERSTITIAL)
+        {
+        }
+
+        protected InterstitialClient(string adUnitId, string kind, int adType)
         {
             m_AdUnitId = adUnitId;
+            m_Kind = kind;
+            m_AdType = adType;
         }
 
         public void SetCL(int cacheCount)
         {
-            SdkLog.D("Interstitial " + m_AdUnitId + " SetCL " + cacheCount);
+            SdkLog.D(m_Kind + " " + m_AdUnitId + " SetCL " + cacheCount);
         }
 
         public void LoadAd()
         {
             Track(nameof(IValviVexTrackerClient.OnAdRequest));
             m_IsReady = true;
-            SdkLog.D("Interstitial " + m_AdUnitId + " loaded");
+            SdkLog.D(m_Kind + " " + m_AdUnitId + " loaded");
             Track(nameof(IValviVexTrackerClient.OnAdLoaded));
             Raise(OnAdLoaded);
         }
@@ -46,16 +54,17 @@ namespace UnityEditor.Platforms
         {
             if (!m_IsReady)
             {
-                SdkLog.D("Interstitial " + m_AdUnitId + " not ready, not shown");
+                SdkLog.D(m_Kind + " " + m_AdUnitId + " not ready, not shown");
                 return;
             }
             m_IsReady = false;
-            SdkLog.D("Interstitial " + m_AdUnitId + " shown (editor ad: nothing is paid)");
+            SdkLog.D(m_Kind + " " + m_AdUnitId + " shown (editor ad: nothing is paid)");
             Track(nameof(IValviVexTrackerClient.OnAdCallShow));
             Track(nameof(IValviVexTrackerClient.OnAdShown));
             Raise(OnAdShown);
+            OnShown();
             Track(nameof(IValviVexTrackerClient.OnAdClosed));
-            SdkLog.D("Interstitial " + m_AdUnitId + " closed");
+            SdkLog.D(m_Kind + " " + m_AdUnitId + " closed");
             Raise(OnAdClosed);
             // The SDK keeps its cache filled after a show; the editor loads the next ad at once.
             LoadAd();
@@ -66,12 +75,17 @@ namespace UnityEditor.Platforms
             Show();
         }
 
+        /// <summary>What the ad does between shown and closed: nothing for an interstitial.</summary>
+        protected virtual void OnShown()
+        {
+        }
+
         public void Destroy()
         {
             m_IsReady = false;
         }
 
-        private void Raise(EventHandler<EventArgs> handler)
+        protected void Raise(EventHandler<EventArgs> handler)
         {
             if (handler != null)
             {
@@ -79,9 +93,9 @@ namespace UnityEditor.Platforms
             }
         }
 
-        private void Track(string eventName)
+        protected void Track(string eventName)
         {
-            ValviVexTrackerClient.Track(eventName, m_AdUnitId, ValviVexTrackerClient.AD_TYPE_INTERSTITIAL);
+            ValviVexTrackerClient.Track(eventName, m_AdUnitId, m_AdType);
         }
     }
 }

@@ -8,57 +8,19 @@ using ValviVex.Common.Utils;
 
 namespace UnityEditor.Platforms
 {
-    public class RewardedVideoClient : IRewardedVideoClient
+    public class RewardedVideoClient : InterstitialClient, IRewardedVideoClient
     {
-        private readonly string m_AdUnitId;
-        private bool m_IsReady;
-
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<EventArgs> OnAdShown;
-        public event EventHandler<EventArgs> OnAdClicked;
-        public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnVideoStarted;
         public event EventHandler<EventArgs> OnVideoCompleted;
         public event EventHandler<RewardedEventArgs> OnRewarded;
         public event EventHandler<EventArgs> OnRewardFailed;
 
-        public RewardedVideoClient(string adUnitId)
+        public RewardedVideoClient(string adUnitId) : base(adUnitId, "RewardedVideo", ValviVexTrackerClient.AD_TYPE_REWARDED_VIDEO)
         {
-            m_AdUnitId = adUnitId;
         }
 
-        public void SetCL(int cacheCount)
+        protected override void OnShown()
         {
-            SdkLog.D("RewardedVideo " + m_AdUnitId + " SetCL " + cacheCount);
-        }
-
-        public void LoadAd()
-        {
-            Track(nameof(IValviVexTrackerClient.OnAdRequest));
-            m_IsReady = true;
-            SdkLog.D("RewardedVideo " + m_AdUnitId + " loaded");
-            Track(nameof(IValviVexTrackerClient.OnAdLoaded));
-            Raise(OnAdLoaded);
-        }
-
-        public bool IsReady()
-        {
-            return m_IsReady;
-        }
-
-        public void Show()
-        {
-            if (!m_IsReady)
-            {
-                SdkLog.D("RewardedVideo " + m_AdUnitId + " not ready, not shown");
-                return;
-            }
-            m_IsReady = false;
-            SdkLog.D("RewardedVideo " + m_AdUnitId + " shown (editor ad: nothing is paid)");
-            Track(nameof(IValviVexTrackerClient.OnAdCallShow));
-            Track(nameof(IValviVexTrackerClient.OnAdShown));
-            Raise(OnAdShown);
             Track(nameof(IValviVexTrackerClient.OnVideoStarted));
             Raise(OnVideoStarted);
             Track(nameof(IValviVexTrackerClient.OnVideoCompleted));
@@ -72,34 +34,6 @@ namespace UnityEditor.Platforms
                 };
                 OnRewarded(this, args);
             }
-            Track(nameof(IValviVexTrackerClient.OnAdClosed));
-            SdkLog.D("RewardedVideo " + m_AdUnitId + " closed");
-            Raise(OnAdClosed);
-            // The SDK keeps its cache filled after a show; the editor loads the next ad at once.
-            LoadAd();
-        }
-
-        public void Show(params int[] networkIds)
-        {
-            Show();
-        }
-
-        public void Destroy()
-        {
-            m_IsReady = false;
-        }
-
-        private void Raise(EventHandler<EventArgs> handler)
-        {
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
-
-        private void Track(string eventName)
-        {
-            ValviVexTrackerClient.Track(eventName, m_AdUnitId, ValviVexTrackerClient.AD_TYPE_REWARDED_VIDEO);
         }
     }
 }

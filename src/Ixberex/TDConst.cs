@@ -1,4 +1,4 @@
-// Written in the same form as the generated TD* table files.
+// Written in the same form as the generated TD* table files: a Key/Value row of the const and language tables.
 using System.Collections.Generic;
 
 namespace Ixberex
@@ -7,7 +7,7 @@ namespace Ixberex
     {
         #region TD_Field_Comment
         /// <value>
-        /// The const's name, a ConstType name
+        /// The row's name: a ConstType name, or a language key
         /// </value>
         public string key
         {
@@ -18,7 +18,7 @@ namespace Ixberex
         }
 
         /// <value>
-        /// The const's value
+        /// The row's value: the const, or the text
         /// </value>
         public string value
         {
@@ -35,14 +35,6 @@ namespace Ixberex
         #endregion
 
         #region TD_Func
-        public TDConst()
-        {
-        }
-
-        public void Reset()
-        {
-        }
-
         public void ReadRow(DataStreamReader dataR, int[] filedIndex)
         {
             int fieldIdx;

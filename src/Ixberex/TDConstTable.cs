@@ -1,29 +1,13 @@
-// Written in the same form as the generated TD* table files.
+// Written in the same form as the generated TD* table files, with the members the code calls.
 using System.Collections.Generic;
 
 namespace Ixberex
 {
     public static class TDConstTable
     {
-        private static void CompleteRowAdd(TDConst tdData)
-        {
-
-        }
-
-        /// <summary>
-        /// The value of the const row named like key, or defaultValue when the table has no such row.
-        /// </summary>
-        public static string QueryString(ConstType key, string defaultValue)
-        {
-            TDConst data;
-            if (m_DataCache.TryGetValue(key.ToString(), out data))
-            {
-                return data.value;
-            }
-            return defaultValue;
-        }
-
         static TDTableMetaData m_MetaData = new TDTableMetaData(Parse, "const");
+        static Dictionary<string, string> m_DataCache = new Dictionary<string, string>();
+
         public static TDTableMetaData metaData
         {
             get
@@ -32,10 +16,30 @@ namespace Ixberex
             }
         }
 
+        /// <summary>
+        /// The value of the const row named like key, or defaultValue when the table has no such row.
+        /// </summary>
+        public static string QueryString(ConstType key, string defaultValue)
+        {
+            string value;
+            if (m_DataCache.TryGetValue(key.ToString(), out value))
+            {
+                return value;
+            }
+            return defaultValue;
+        }
+
         public static void Parse(byte[] fileData)
         {
-            m_DataCache.Clear();
-            m_DataList.Clear();
+            ParseKeyValues(fileData, m_DataCache, "TDConst");
+        }
+
+        /// <summary>
+        /// Reads a table of Key/Value rows (TDConst) into values; the language table has the same form.
+        /// </summary>
+        public static void ParseKeyValues(byte[] fileData, Dictionary<string, string> values, string tableName)
+        {
+            values.Clear();
 
             DataStreamReader dataR = new DataStreamReader(fileData);
             int iRowIdx = dataR.GetRowCount();
@@ -44,48 +48,15 @@ namespace Ixberex
             {
                 TDConst memberInstance = new TDConst();
                 memberInstance.ReadRow(dataR, iFiledIndex);
-                OnAddRow(memberInstance);
-                memberInstance.Reset();
-                CompleteRowAdd(memberInstance);
+                string key = memberInstance.key;
+                if (string.IsNullOrEmpty(key) || values.ContainsKey(key))
+                {
+                    Log.e(string.Format("Invaild,  {0}Table Key empty or already exists {1}", tableName, key));
+                    continue;
+                }
+                values.Add(key, memberInstance.value);
             }
-            Log.i(string.Format("Parse Success {0}{1}", "TDConst", ""));
+            Log.i(string.Format("Parse Success {0}{1}", tableName, ""));
         }
-
-        private static void OnAddRow(TDConst memberInstance)
-        {
-            string key = memberInstance.key;
-
-            if (string.IsNullOrEmpty(key) || m_DataCache.ContainsKey(key))
-            {
-                Log.e(string.Format("Invaild,  {0}Table Key empty or already exists {1}", "TDConst", key));
-                return;
-            }
-
-            m_DataCache.Add(key, memberInstance);
-            m_DataList.Add(memberInstance);
-        }
-        public static void Reload(byte[] fileData)
-        {
-            Parse(fileData);
-        }
-        public static int count
-        {
-            get { return m_DataCache.Count; }
-        }
-        static Dictionary<string, TDConst> m_DataCache = new Dictionary<string, TDConst>();
-        static List<TDConst> m_DataList = new List<TDConst>();
-
-        public static List<TDConst> dataList
-        {
-            get { return m_DataList; }
-        }
-
-        public static TDConst GetData(string key)
-        {
-            if (key != null && m_DataCache.ContainsKey(key)) return m_DataCache[key];
-            Log.w(string.Format("Can't find key {0} in {1}", key, "TDConst"));
-            return null;
-        }
-
     }
 }

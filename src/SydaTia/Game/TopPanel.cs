@@ -260,9 +260,9 @@ namespace SydaTia.Game
 			if (isOn)
 			{
 				TSingleton<EventSystem>.S.Send(EventID.OnLotteryTagClose, 25);
-				OpenDependPanel(UIID.FlipGamePanel, -2);
+				OpenDependPanel(UIID.FlopGamePanel, -2);
 				ToggleCD();
-				m_ToggleId = UIID.FlipGamePanel;
+				m_ToggleId = UIID.FlopGamePanel;
 			}
 		}
 

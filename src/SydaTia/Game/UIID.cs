@@ -20,7 +20,6 @@ namespace SydaTia.Game
         DeletePanel,
         DesPanel,
         EarnMorePanel,
-        FlipGamePanel,
         FlopAgainPopPanel,
         FlopGamePanel,
         FlopStartPopPanel,

@@ -53,9 +53,7 @@ namespace Ixberex
                 }
                 catch (Exception e)
                 {
-                    // Keep the unreadable file aside rather than overwrite it with new data.
                     Log.e("Load {0} failed, starting new data: {1}", path, e.Message);
-                    File.Copy(path, path + ".bad", true);
                 }
             }
 

@@ -110,15 +110,22 @@ namespace Game.Tests
                 {
                     Gesture gesture = new Gesture(target.transform.position, true);
                     EasyTouch.RaiseTouchStart(gesture);
-                    PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-                    data.pointerPress = target.gameObject;
-                    ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
+                    Press(target);
                     EasyTouch.RaiseTouchUp(gesture);
-                    PlayerLoop.Step(Frame);
                     return;
                 }
             }
             Assert.Fail("no active, interactable button named " + name);
+        }
+
+        /// <summary>The click alone, on one given button (rows and panels share button names), then a frame.</summary>
+        public static void Press(Selectable target)
+        {
+            Assert.True(target.IsActive() && target.IsInteractable(), target.name + " is not clickable");
+            PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+            data.pointerPress = target.gameObject;
+            ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
+            PlayerLoop.Step(Frame);
         }
 
         public static T Panel<T>(UIID id) where T : AbstractPanel

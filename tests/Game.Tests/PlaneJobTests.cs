@@ -4,7 +4,6 @@ using System.Reflection;
 using Ixberex;
 using SydaTia.Game;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -53,7 +52,7 @@ namespace Game.Tests
             Assert.Equal(ButtonState.CostDiamond, rows[1].ButtonState);
             Assert.Equal(ButtonState.Lock, rows[2].ButtonState);
             Assert.False(rows[2].btnAction.interactable);
-            Press(rows[1].btnAction);
+            GameHarness.Press(rows[1].btnAction);
             GameHarness.Step(1f);
             Assert.Equal(0, PlayerInfoMgr.playerDiamond);
             Assert.Equal(1, Cell(0).Info.level);
@@ -96,7 +95,7 @@ namespace Game.Tests
             Assert.Equal(3, rows.Length);
             BigInteger coins = PlayerInfoMgr.playerCoins;
 
-            Press(rows[(int)ShopSpecialType.strengh].btnAction);
+            GameHarness.Press(rows[(int)ShopSpecialType.strengh].btnAction);
 
             Assert.Equal((coins - new BigInteger(15000)).ToString(), PlayerInfoMgr.playerCoins.ToString());
             Assert.Equal(1.1f, TMonoSingleton<TowerMgr>.S.PowerRate, 3);
@@ -161,7 +160,7 @@ namespace Game.Tests
             GameHarness.Step(0.5f);
             DeletePanel panel = GameHarness.Panel<DeletePanel>(UIID.DeletePanel);
 
-            Press(F<Button>(panel, "m_BtnConfirm"));
+            GameHarness.Press(F<Button>(panel, "m_BtnConfirm"));
             GameHarness.Step(0.5f);
 
             Assert.Null(Cell(0).PlanlPrefab);
@@ -208,7 +207,7 @@ namespace Game.Tests
 
             Object.FindObjectOfType<FlyGiftItem>().ClickBtn(); // PlaneGridMgr.OnTouchStart's hit
             GameHarness.Step(0.5f);
-            Press(F<Button>(GameHarness.Panel<MorePlanePanel>(UIID.MorePlanePanel), "m_BtnAd"));
+            GameHarness.Press(F<Button>(GameHarness.Panel<MorePlanePanel>(UIID.MorePlanePanel), "m_BtnAd"));
             GameHarness.Step(0.5f);
 
             Assert.Equal(4, Cells().Count(c => c.IsBox && F<BoxType>(c.PlanlPrefab, "m_BoxType") == BoxType.BigBox));
@@ -226,7 +225,7 @@ namespace Game.Tests
                 Buy(buy);
             }
             GameHarness.Click("m_BtnAutoMerge");
-            Press(F<Button>(GameHarness.Panel<AutoMergePanel>(UIID.AutoMergePanel), "m_BtnAd"));
+            GameHarness.Press(F<Button>(GameHarness.Panel<AutoMergePanel>(UIID.AutoMergePanel), "m_BtnAd"));
 
             GameHarness.Step(3.5f); // 0+1 -> 1, 2+3 -> 3, then the two level-1 planes
             Assert.Single(GameHarness.Data.gridInfo);
@@ -250,7 +249,7 @@ namespace Game.Tests
             Assert.True(unlock.isOpen);
             Assert.Equal(38, F<UpgradeHandler>(buy, "m_Handler").Info.m_ItemID); // CannonUnlock 41: main 39
             GameHarness.Step(2f);
-            Press(F<Button>(unlock, "m_BtnConfirm"));
+            GameHarness.Press(F<Button>(unlock, "m_BtnConfirm"));
             GameHarness.Step(1f);
             Assert.False(GameHarness.Panel<SurprisePanel>(UIID.SurprisePanel).isOpen);
             Assert.False(unlock.isOpen);
@@ -273,7 +272,7 @@ namespace Game.Tests
             FreeLevelUpPanel panel = GameHarness.Panel<FreeLevelUpPanel>(UIID.FreeLevelUpPanel);
             GridInfo bought = F<GridInfo>(panel, "m_Info");
             Assert.Equal(0, bought.level);
-            Press(F<Button>(panel, "m_BtnAd"));
+            GameHarness.Press(F<Button>(panel, "m_BtnAd"));
             GameHarness.Step(1f);
 
             Assert.Equal(1, bought.level);
@@ -341,7 +340,7 @@ namespace Game.Tests
             Cell(0).OnEndDrag(null, true);
             GameHarness.Step(0.5f);
 
-            Press(F<Button>(GameHarness.Panel<DeletePanel>(UIID.DeletePanel), "m_BtnCancle"));
+            GameHarness.Press(F<Button>(GameHarness.Panel<DeletePanel>(UIID.DeletePanel), "m_BtnCancle"));
 
             Assert.Equal(0, Cell(0).Info.level);
             Assert.False(Cell(0).IsLock);
@@ -401,7 +400,7 @@ namespace Game.Tests
 
         private static void Buy(UpgradeButton buy)
         {
-            Press(buy.btnAction);
+            GameHarness.Press(buy.btnAction);
             GameHarness.Step(1f);
         }
 
@@ -477,16 +476,6 @@ namespace Game.Tests
                 }
             }
             throw new System.MissingFieldException(name);
-        }
-
-        /// <summary>The harness's Click, on one given button (rows and panels share button names).</summary>
-        private static void Press(Button b)
-        {
-            Assert.True(b.IsActive() && b.IsInteractable(), b.name + " is not clickable");
-            PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-            data.pointerPress = b.gameObject;
-            ExecuteEvents.Execute(b.gameObject, data, ExecuteEvents.pointerClickHandler);
-            PlayerLoop.Step(GameHarness.Frame);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Game.Tests
             GetDiamonds();
             int diamonds = PlayerInfoMgr.playerDiamond;
 
-            Play.Tap("m_BtnSpeedUp");
+            GameHarness.Click("m_BtnSpeedUp");
             SpeedUpPanel panel = GameHarness.Panel<SpeedUpPanel>(UIID.SpeedUpPanel);
             Play.Press(panel, "m_BtnCost");
             Assert.Equal(diamonds - 10, PlayerInfoMgr.playerDiamond);
@@ -106,7 +106,7 @@ namespace Game.Tests
             BigInteger piggy = PlayerInfoMgr.playerPiggyCoins;
             Assert.Equal(new BigInteger(3 * 3), piggy);
 
-            Play.Tap("m_BtnPiggy");
+            GameHarness.Click("m_BtnPiggy");
             PiggyPanel panel = GameHarness.Panel<PiggyPanel>(UIID.PiggyPanel);
             Assert.False(Play.Child<Button>(panel, "m_BtnCollect").interactable);
             BigInteger coins = PlayerInfoMgr.playerCoins;
@@ -118,7 +118,7 @@ namespace Game.Tests
             GetDiamonds();
             int diamonds = PlayerInfoMgr.playerDiamond;
             Play.StepUntilDefeat();
-            Play.Tap("m_BtnPiggy");
+            GameHarness.Click("m_BtnPiggy");
             coins = PlayerInfoMgr.playerCoins;
             Play.Press(panel, "m_BtnCollect");
             Assert.Equal(coins + piggy, PlayerInfoMgr.playerCoins);
@@ -131,7 +131,7 @@ namespace Game.Tests
         {
             GameHarness.NewGame();
             GameHarness.Boot(() => GameHarness.BuildGrid(4, 2));
-            Play.Tap("m_BtnDiamond");
+            GameHarness.Click("m_BtnDiamond");
             GetDiamondPanel panel = GameHarness.Panel<GetDiamondPanel>(UIID.GetDiamondPanel);
             Assert.Equal("2/2", Play.Child<Text>(panel, "m_BtnDes").text);
 
@@ -144,7 +144,7 @@ namespace Game.Tests
 
             GameHarness.Restart(() => GameHarness.BuildGrid(4, 2));
             Assert.Equal(222222, PlayerInfoMgr.playerDiamond);
-            Play.Tap("m_BtnDiamond");
+            GameHarness.Click("m_BtnDiamond");
             Assert.False(Play.Child<Button>(GameHarness.Panel<GetDiamondPanel>(UIID.GetDiamondPanel), "m_BtnAd").interactable);
         }
 
@@ -191,7 +191,7 @@ namespace Game.Tests
         /// <summary>The HUD diamond button's panel, claimed once.</summary>
         private static void GetDiamonds()
         {
-            Play.Tap("m_BtnDiamond");
+            GameHarness.Click("m_BtnDiamond");
             GetDiamondPanel panel = GameHarness.Panel<GetDiamondPanel>(UIID.GetDiamondPanel);
             Play.Press(panel, "m_BtnAd");
             Play.Press(panel, "m_BtnClose");

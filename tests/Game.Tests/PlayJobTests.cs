@@ -1,10 +1,8 @@
 using System.Linq;
 using System.Reflection;
-using HedgehogTeam.EasyTouch;
 using Ixberex;
 using SydaTia.Game;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -88,7 +86,7 @@ namespace Game.Tests
         public void J21_PromoteWithFullExpDemoteByAdAndFreeWheelFromGradeTwo()
         {
             Play.FirstSession();
-            Play.Tap("m_BtnGrade");
+            GameHarness.Click("m_BtnGrade");
             GradePanel panel = GameHarness.Panel<GradePanel>(UIID.GradePanel);
             Assert.False(Play.Child<Button>(panel, "m_BtnUp").gameObject.activeSelf);
             Assert.False(Play.Child<Button>(panel, "m_BtnLow").gameObject.activeSelf);
@@ -108,7 +106,7 @@ namespace Game.Tests
             Assert.True(Play.Child<Transform>(wheel, "m_ObjFreeChance").gameObject.activeSelf);
             UIMgr.S.ClosePanel(wheel);
 
-            Play.Tap("m_BtnGrade");
+            GameHarness.Click("m_BtnGrade");
             Play.Press(GameHarness.Panel<GradePanel>(UIID.GradePanel), "m_BtnLow");
             Assert.Equal(1, GameHarness.Data.grade);
             Assert.Equal(5, Play.Enemies().Length);
@@ -124,7 +122,7 @@ namespace Game.Tests
             int top = TDGradeTable.dataList.Count - 1;
             GameHarness.Data.grade = top;
 
-            Play.Tap("m_BtnGrade");
+            GameHarness.Click("m_BtnGrade");
             GradePanel panel = GameHarness.Panel<GradePanel>(UIID.GradePanel);
             Assert.True(panel.isOpen);
             Assert.Equal((top + 1).ToString(), Play.Child<Text>(panel, "m_TxtCurrentGrade").text);
@@ -145,8 +143,8 @@ namespace Game.Tests
         {
             GameHarness.NewGame();
             GameHarness.Boot(() => GameHarness.BuildGrid(4, 2));
-            Tap("btnAction");
-            Tap("btnAction");
+            GameHarness.Click("btnAction");
+            GameHarness.Click("btnAction");
             GameHarness.Step(1.5f);
             Cell(GridType.Spwan, 0).OnEndDrag(Cell(GridType.Spwan, 1).transform);
             GameHarness.StepUntil(() => UIMgr.S.FindPanel(UIID.UnlockPlanePanel) != null
@@ -159,22 +157,10 @@ namespace Game.Tests
             return Cell(GridType.Shoot, 0);
         }
 
-        /// <summary>A finger on a button: the touch start, then the click.</summary>
-        public static void Tap(string button)
-        {
-            EasyTouch.RaiseTouchStart(new Gesture(new Vector2(540, 960), true));
-            GameHarness.Click(button);
-        }
-
         /// <summary>A click on the panel's own button (names repeat across panels).</summary>
         public static void Press(AbstractPanel panel, string name)
         {
-            Button button = Child<Button>(panel, name);
-            Assert.True(button.IsActive() && button.IsInteractable(), name);
-            PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-            data.pointerPress = button.gameObject;
-            ExecuteEvents.Execute(button.gameObject, data, ExecuteEvents.pointerClickHandler);
-            PlayerLoop.Step(GameHarness.Frame);
+            GameHarness.Press(Child<Button>(panel, name));
         }
 
         public static GridItem Cell(GridType type, int index)
@@ -221,7 +207,7 @@ namespace Game.Tests
                 Shoot(cell, Enemies().OrderByDescending(EnemyId).First());
             }
             GameHarness.Step(1f);
-            Tap("m_BtnGrade");
+            GameHarness.Click("m_BtnGrade");
             Press(UIMgr.S.FindPanel(UIID.GradePanel), "m_BtnUp");
             GameHarness.Step(1f);
         }

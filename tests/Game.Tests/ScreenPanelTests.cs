@@ -4,7 +4,6 @@ using System.Linq;
 using Ixberex;
 using SydaTia.Game;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static Game.Tests.GameHarness;
@@ -76,7 +75,7 @@ namespace Game.Tests
             int diamonds = Data.diamonds;
             Click("m_BtnGet");
             Assert.Equal(diamonds, Data.diamonds);
-            PointerClick(Child(claim, "m_BtnClose").gameObject);
+            Press(Child(claim, "m_BtnClose").GetComponent<Button>());
             Step(0.5f);
             Assert.False(claim.isOpen);
         }
@@ -118,14 +117,6 @@ namespace Game.Tests
                 default:
                     return new object[0];
             }
-        }
-
-        private static void PointerClick(GameObject target)
-        {
-            PointerEventData data = new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-            data.pointerPress = target;
-            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
-            Step(Frame);
         }
     }
 }

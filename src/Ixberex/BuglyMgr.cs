@@ -21,7 +21,11 @@ namespace Ixberex
 
         private string GetBuglyID(BuglyConfig config)
         {
+#if UNITY_IOS
+            return config.buglyID_iOS;
+#else
             return config.buglyID_Android;
+#endif
         }
     }
 }

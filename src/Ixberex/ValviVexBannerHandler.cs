@@ -30,8 +30,8 @@ namespace Ixberex
 
         protected override bool DoPreLoadAd()
         {
-            // Without a unitID nothing is created or loaded. The view is built once and reused on
-            // later preloads.
+            // Without a unitID nothing is created or loaded. The view is built and subscribed to
+            // once, and reused on later preloads.
             if (string.IsNullOrEmpty(m_Config.unitID))
             {
                 return false;
@@ -39,11 +39,11 @@ namespace Ixberex
             if (m_BannerView == null)
             {
                 m_BannerView = new BannerAd(ValviVexConfigUtil.GetAdUnitId(m_Config.unitID));
+                m_BannerView.OnAdLoaded += HandleOnAdLoaded;
+                m_BannerView.OnAdFailedToLoad += HandleOnAdFailedToLoad;
+                m_BannerView.OnAdShown += HandleOnAdOpened;
+                m_BannerView.OnAdClosed += HandleOnAdClosed;
             }
-            m_BannerView.OnAdLoaded += HandleOnAdLoaded;
-            m_BannerView.OnAdFailedToLoad += HandleOnAdFailedToLoad;
-            m_BannerView.OnAdShown += HandleOnAdOpened;
-            m_BannerView.OnAdClosed += HandleOnAdClosed;
 
             m_BannerView.LoadAd();
             return true;

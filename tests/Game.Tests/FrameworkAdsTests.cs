@@ -31,6 +31,28 @@ namespace Game.Tests
             Assert.InRange(TimerControllMgr.S.LeftSpeedTime, after - 1, after);
         }
 
+        // A banner preloaded again reuses its view and hears each of its loads once.
+        [Fact]
+        public void Banner_PreloadedTwice_HandlesEachLoadOnce()
+        {
+            CountingBanner banner = new CountingBanner();
+            banner.InitHandler(new AdConfig("Banner", "MainBanner"), null);
+            banner.PreLoadAd();
+            banner.PreLoadAd();
+            Assert.Equal(2, banner.loads);
+        }
+
+        private class CountingBanner : ValviVexBannerHandler
+        {
+            public int loads;
+
+            protected override void HandleOnAdLoaded()
+            {
+                loads++;
+                base.HandleOnAdLoaded();
+            }
+        }
+
         /// <summary>The SDK has no ad for the rewarded placement's units (their clients destroyed).</summary>
         private static void EmptyRewardedAdUnits()
         {

@@ -22,12 +22,12 @@ namespace ValviVex.Platforms
 
         public static IValviVexConfigUtilClient ValviVexConfigUtilClient()
         {
-#if UNITY_ANDROID
+#if UNITY_EDITOR
+            return new UnityEditor.Platforms.ValviVexConfigUtilClient();                
+#elif UNITY_ANDROID
             return new Android.ValviVexConfigUtilClient();
 #elif UNITY_IOS
             return new iOS.ValviVexConfigUtilClient();
-#elif UNITY_EDITOR
-            return new UnityEditor.Platforms.ValviVexConfigUtilClient();                
 #else                
     return null;
 #endif
@@ -37,12 +37,12 @@ namespace ValviVex.Platforms
         public static IValviVexTrackerClient ValviVexTrackerClient()
         {
 
-#if UNITY_ANDROID
+#if UNITY_EDITOR
+            return new UnityEditor.Platforms.ValviVexTrackerClient();                
+#elif UNITY_ANDROID
             return new Android.ValviVexTrackerClient();
 #elif UNITY_IOS
             return new iOS.ValviVexTrackerClient();
-#elif UNITY_EDITOR
-            return new UnityEditor.Platforms.ValviVexTrackerClient();                
 #else                
     return null;
 #endif

@@ -100,7 +100,7 @@ namespace ValviVex.Platforms.iOS
 		public void Destroy()
 		{
 			Externs.WellaTiaDestroyBannerView(mBannerAdPtr);
-			mBannerAdPtr = IntPtr.Zero;
+			BannerAdPtr = IntPtr.Zero;
 		}
 
 		/// <summary>
@@ -111,7 +111,11 @@ namespace ValviVex.Platforms.iOS
 		public void Dispose()
 		{
 			Destroy();
-			((GCHandle) mBannerClientPtr).Free();
+			if (mBannerClientPtr != IntPtr.Zero)
+			{
+				((GCHandle) mBannerClientPtr).Free();
+				mBannerClientPtr = IntPtr.Zero;
+			}
 			GC.SuppressFinalize(this);
 		}
 

@@ -81,7 +81,7 @@ namespace ValviVex.Platforms.iOS
 		/// </summary>
 		public void Destroy()
 		{
-			mInterstitialAdPtr = IntPtr.Zero;
+			InterstitialAdPtr = IntPtr.Zero;
 		}
 
 		/// <summary>
@@ -91,7 +91,11 @@ namespace ValviVex.Platforms.iOS
 		public void Dispose()
 		{
 			Destroy();
-			((GCHandle) mInterstitialClientPtr).Free();
+			if (mInterstitialClientPtr != IntPtr.Zero)
+			{
+				((GCHandle) mInterstitialClientPtr).Free();
+				mInterstitialClientPtr = IntPtr.Zero;
+			}
 			GC.SuppressFinalize(this);
 		}
 

@@ -84,13 +84,18 @@ namespace ValviVex.Platforms.iOS
 
         public void Destroy()
         {
-            mRewardedVideoAdPtr = IntPtr.Zero;
+            RewardedVideoAdPtr = IntPtr.Zero;
         }
 
         public void Dispose()
         {
             Destroy();
-            ((GCHandle)mRewardedVideoClientPtr).Free();
+            if (mRewardedVideoClientPtr != IntPtr.Zero)
+            {
+                ((GCHandle)mRewardedVideoClientPtr).Free();
+                mRewardedVideoClientPtr = IntPtr.Zero;
+            }
+            GC.SuppressFinalize(this);
         }
 
         ~RewardedVideoClient()

@@ -31,13 +31,18 @@ namespace ValviVex.Platforms.iOS
 
         public void Destroy()
         {
-            mSplashAdPtr = IntPtr.Zero;
+            InterstitialAdPtr = IntPtr.Zero;
         }
 
         public void Dispose()
         {
             Destroy();
-            ((GCHandle)mSplashClientPtr).Free();
+            if (mSplashClientPtr != IntPtr.Zero)
+            {
+                ((GCHandle)mSplashClientPtr).Free();
+                mSplashClientPtr = IntPtr.Zero;
+            }
+            GC.SuppressFinalize(this);
         }
 
         ~SplashClient()

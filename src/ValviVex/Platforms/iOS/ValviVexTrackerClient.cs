@@ -65,13 +65,18 @@ namespace ValviVex.Platforms.iOS
 
         public void Destroy()
         {
-            mTrackerPtr = IntPtr.Zero;
+            TrackerPtr = IntPtr.Zero;
         }
 
         public void Dispose()
         {
             Destroy();
-            ((GCHandle)mTrackerClientPtr).Free();
+            if (mTrackerClientPtr != IntPtr.Zero)
+            {
+                ((GCHandle)mTrackerClientPtr).Free();
+                mTrackerClientPtr = IntPtr.Zero;
+            }
+            GC.SuppressFinalize(this);
         }
 
         ~ValviVexTrackerClient()

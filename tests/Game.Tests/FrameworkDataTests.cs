@@ -41,25 +41,48 @@ namespace Game.Tests
             GameHarness.NewGame();
             GameHarness.Boot();
             BigInteger coins = PlayerInfoMgr.playerCoins;
-            Assert.Equal("1" + new string('0', 112), coins.ToString());   // InitWithEmptyData's
+            Assert.Equal("1000", coins.ToString());                        // InitWithEmptyData's
             Assert.Equal(0, PlayerInfoMgr.playerDiamond);
 
             Assert.False(PlayerInfoMgr.AddCoins(-(coins + 1)));
             Assert.Equal(coins, PlayerInfoMgr.playerCoins);
-            BigInteger rest = new BigInteger("98765432109876543210");      // > long.MaxValue
-            Assert.True(PlayerInfoMgr.AddCoins(-(coins - rest)));
-            Assert.True(PlayerInfoMgr.AddCoins(rest * 3));
+            BigInteger big = new BigInteger("98765432109876543210");       // > long.MaxValue
+            Assert.True(PlayerInfoMgr.AddCoins(-(coins - 1)));
+            Assert.True(PlayerInfoMgr.AddCoins(big * 4 - 1));
             Assert.Equal("395061728439506172840", PlayerInfoMgr.playerCoins.ToString());
 
             Assert.True(PlayerInfoMgr.AddDiamond(25));
             Assert.False(PlayerInfoMgr.AddDiamond(-26));
             Assert.Equal(25, PlayerInfoMgr.playerDiamond);
+            Assert.True(PlayerInfoMgr.AddPiggyCoins(new BigInteger(3)));
             Assert.True(PlayerInfoMgr.AddDiamond(-5));
+            Assert.Equal(new BigInteger(3), PlayerInfoMgr.playerPiggyCoins);   // spending diamonds leaves the piggy
 
             GamingPanel gaming = GameHarness.Restart();
             Assert.Equal("395061728439506172840", PlayerInfoMgr.playerCoins.ToString());
             Assert.Equal(20, PlayerInfoMgr.playerDiamond);
             Assert.Equal("20", FrameworkTests.TextOf(gaming, "m_TxtDiamond"));
+        }
+
+        // A save without task data or first start time, holding an item the table no longer has, loads
+        // and drops the item; ResetData starts the coins again from a new player's.
+        [Fact]
+        public void Save_WithoutTaskDataOrFirstStart_AndAStaleItem_Loads_ThenResetDataStartsAgain()
+        {
+            GameHarness.NewGame();
+            GameHarness.Boot();
+            GameHarness.Data.taskData = null;
+            GameHarness.Data.fistStartTimeString = null;
+            GameHarness.Data.lstShopInfo.Add(new UpgradeInfo { m_ItemID = 999 });
+            DataClassHandler<GameData>.Save();
+
+            GameHarness.Restart();
+            Assert.NotNull(GameHarness.Data.taskData);
+            Assert.DoesNotContain(GameHarness.Data.lstShopInfo, info => info.m_ItemID == 999);
+
+            PlayerInfoMgr.AddCoins(new BigInteger(500));
+            GameHarness.Data.ResetData();
+            Assert.Equal("1000", PlayerInfoMgr.playerCoins.ToString());
         }
     }
 }

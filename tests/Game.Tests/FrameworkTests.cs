@@ -38,7 +38,7 @@ namespace Game.Tests
             Assert.True(UIMgr.S.FindPanel(UIID.WorldUIPanel).isOpen);
             AbstractPanel logo = UIMgr.S.FindPanel(UIID.LogoPanel);
             Assert.True(logo == null || !logo.isOpen);
-            Assert.Equal("10bg", TextOf(gaming, "m_TxtCoin"));
+            Assert.Equal("1K", TextOf(gaming, "m_TxtCoin"));             // InitWithEmptyData's 1000
             Assert.Equal("0", TextOf(gaming, "m_TxtDiamond"));
         }
 

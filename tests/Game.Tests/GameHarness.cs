@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using HedgehogTeam.EasyTouch;
 using Ixberex;
@@ -126,6 +128,15 @@ namespace Game.Tests
             data.pointerPress = target.gameObject;
             ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
             PlayerLoop.Step(Frame);
+        }
+
+        /// <summary>The objects whose handlers the event bus holds for id.</summary>
+        public static List<object> ListenerOwners(EventID id)
+        {
+            Dictionary<int, List<OnEvent>> all = (Dictionary<int, List<OnEvent>>)typeof(Ixberex.EventSystem)
+                .GetField("m_AllListeners", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Ixberex.EventSystem.S);
+            List<OnEvent> listeners;
+            return all.TryGetValue((int)id, out listeners) ? listeners.Select(l => l.Target).ToList() : new List<object>();
         }
 
         public static T Panel<T>(UIID id) where T : AbstractPanel

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Ixberex;
@@ -34,6 +35,19 @@ namespace Game.Tests
             Assert.True(handler.Price > new BigInteger(price));
             Assert.Equal(0, Cell(1).Info.level);
             Assert.Equal(2, GameHarness.Data.gridInfo.Count);
+
+            // The table's rate reads the same where a comma is the decimal separator.
+            price = handler.Price.ToString();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(price, handler.Price.ToString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -82,6 +96,7 @@ namespace Game.Tests
         public void J4_ShopSpecialTab_StrengthRowTakesItsPrice_AndRaisesTowerMgrsPowerRate()
         {
             Start(1, 0);
+            PlayerInfoMgr.AddCoins(new BigInteger(15000));
             // The special rows' buttons have no lock toggle (their ids are past every plane unlock
             // level); the shop keeps its rows, so the next open renders them so.
             foreach (UpgradeButton row in OpenShopRows<SpecialShopPrefab>("m_SpecialItemListView"))

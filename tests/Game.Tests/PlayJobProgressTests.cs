@@ -136,14 +136,14 @@ namespace Game.Tests
             Assert.Equal("2/2", Play.Child<Text>(panel, "m_BtnDes").text);
 
             Play.Press(panel, "m_BtnAd");
-            Assert.Equal(111111, PlayerInfoMgr.playerDiamond);
+            Assert.Equal(5, PlayerInfoMgr.playerDiamond);
             Assert.Equal("1/2", Play.Child<Text>(panel, "m_BtnDes").text);
             Play.Press(panel, "m_BtnAd");
             Assert.Equal("0/2", Play.Child<Text>(panel, "m_BtnDes").text);
             Assert.False(Play.Child<Button>(panel, "m_BtnAd").interactable);
 
             GameHarness.Restart(() => GameHarness.BuildGrid(4, 2));
-            Assert.Equal(222222, PlayerInfoMgr.playerDiamond);
+            Assert.Equal(10, PlayerInfoMgr.playerDiamond);
             GameHarness.Click("m_BtnDiamond");
             Assert.False(Play.Child<Button>(GameHarness.Panel<GetDiamondPanel>(UIID.GetDiamondPanel), "m_BtnAd").interactable);
         }
@@ -193,6 +193,7 @@ namespace Game.Tests
         {
             GameHarness.Click("m_BtnDiamond");
             GetDiamondPanel panel = GameHarness.Panel<GetDiamondPanel>(UIID.GetDiamondPanel);
+            Play.Press(panel, "m_BtnAd");
             Play.Press(panel, "m_BtnAd");
             Play.Press(panel, "m_BtnClose");
             GameHarness.Step(1f);

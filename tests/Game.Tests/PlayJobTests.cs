@@ -19,6 +19,10 @@ namespace Game.Tests
             BigInteger coins = PlayerInfoMgr.playerCoins;
             BigInteger dmg = new BigInteger(TDPlaneTable.GetData(shoot.Info.level).dmg);
             Assert.Equal(1f, TowerMgr.S.PowerRate);
+            Assert.True(MergeMgr.S.CanShoot(shoot.Id));
+            MergeMgr.S.SetGridLockState(shoot.Id, true);   // held by a merge
+            Assert.False(MergeMgr.S.CanShoot(shoot.Id));
+            MergeMgr.S.SetGridLockState(shoot.Id, false);
 
             EnermyBase enemy = Play.Enemies()[0];
             Play.Shoot(shoot, enemy);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using DG.Tweening;
 using HedgehogTeam.EasyTouch;
 using Ixberex;
 using SydaTia.Game;
@@ -87,6 +88,13 @@ namespace Game.Tests
             Assert.Equal(2, Data.wheelDailyCount);
             Step(5f);
             Assert.Equal(Data.diamonds >= 5, Btn(wheel, "m_BtnDraw").interactable);
+
+            // Opened for a free spin, as a grade up does: its free chance is refused while a paid spin runs.
+            UIMgr.S.OpenPanel(UIID.WheelPanel, (int)WheelState.Free);
+            PlayerInfoMgr.AddDiamond(5);
+            Click("m_BtnDraw");
+            Click("m_BtnFreeChance");
+            Assert.Equal(1, Child(wheel, "m_BgTrans").DOKill());
         }
 
         [Fact]

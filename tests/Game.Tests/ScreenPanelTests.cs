@@ -80,6 +80,40 @@ namespace Game.Tests
             Assert.False(claim.isOpen);
         }
 
+        // J12's cost button with fewer diamonds than the gift's 30 gives no gift.
+        [Fact]
+        public void FlyGiftPanel_CostButton_WithTooFewDiamonds_GivesNoGift()
+        {
+            BootWithGrid();
+            AbstractPanel gift = UIMgr.S.OpenPanel(UIID.FlyGiftPanel);
+            Press(Btn(gift, "m_BtnCost"));
+            Assert.Equal(0, Data.diamonds);
+            Assert.Null(Data.flyGiftTime);
+            Assert.True(gift.isOpen);
+        }
+
+        // A sign-in day cell and an upgrade button stop hearing the game's events once destroyed.
+        [Fact]
+        public void SignCellAndUpgradeButton_ReleaseTheirEvents_WhenDestroyed()
+        {
+            BootWithGrid();
+            SignPrefab cell = new GameObject("Day").AddComponent<SignPrefab>();
+            cell.Init(0, null);
+            UpgradeButton button = new GameObject("Buy").AddComponent<UpgradeButton>();
+            UpgradeHandler handler = Data.GetPlaneHandlerByLevel(0);
+            button.SetHandler(handler, 0);
+
+            UnityEngine.Object.Destroy(cell.gameObject);
+            UnityEngine.Object.Destroy(button.gameObject);
+            Step(Frame);
+            Assert.DoesNotContain(ListenerOwners(EventID.GetSignReward), o => ReferenceEquals(o, cell));
+            foreach (EventID id in new[] { EventID.OnCoinsAdd, EventID.UpdatePlaneBuyLevel, EventID.FreeBuyPlane })
+            {
+                Assert.DoesNotContain(ListenerOwners(id), o => ReferenceEquals(o, button));
+            }
+            Assert.DoesNotContain(handler.On_ActionUpdatePrice.GetInvocationList(), d => ReferenceEquals(d.Target, button));
+        }
+
         [Fact]
         public void TaskHandlers_CountTheirEvents_OnlyWhileActive()
         {
@@ -98,6 +132,13 @@ namespace Game.Tests
                 Ixberex.EventSystem.S.Send(id, 1);
                 Assert.Equal("0", task.current);
             }
+
+            // A plane level task counts each new top plane level.
+            TaskRecorder levelTask = Data.taskData.lstDailyTasks[0];
+            levelTask.SetActive(true);
+            new TaskHandler_CheckLevelId().RegisterHandler(levelTask);
+            Ixberex.EventSystem.S.Send(EventID.UpdatePlaneBuyLevel);
+            Assert.Equal("1", levelTask.current);
         }
 
         /// <summary>The arguments the game's own callers open these panels with.</summary>

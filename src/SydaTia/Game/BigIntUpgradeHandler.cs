@@ -30,7 +30,7 @@ namespace SydaTia.Game
 
         protected override void CalculatePrice()
         {
-            string[] levelStr = GameExtensions.dicimalToFraction(Mathf.Pow(float.Parse(m_Info.GetData().priceRate), m_Info.GetItemLevel()));
+            string[] levelStr = GameExtensions.dicimalToFraction(Mathf.Pow(float.Parse(m_Info.GetData().priceRate, System.Globalization.CultureInfo.InvariantCulture), m_Info.GetItemLevel()));
             string[] allStr = GameExtensions.dicimalToFraction(TMonoSingleton<TowerMgr>.S.PriceRate);
             m_Price = ((new BigInteger(m_Info.GetData().initPrice) * int.Parse(levelStr[0])) / int.Parse(levelStr[1])
                 * int.Parse(allStr[0]) / (int.Parse(allStr[1]))).ToString();

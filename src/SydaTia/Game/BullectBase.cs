@@ -68,7 +68,7 @@ namespace SydaTia.Game
 
             if (m_EnermyBase != null)
             {
-                dir = (m_EnermyBase.transform.position - m_From).normalized;
+                dir = (m_EnermyBase.transform.position - transform.position).normalized;
             }
 
             Quaternion lookRotation = Quaternion.LookRotation(dir);

@@ -57,7 +57,10 @@ namespace SydaTia.Game
         #region Init
         protected override void OnUIInit()
         {
-            InitFloatMessage();
+            if (!m_IsInit)
+            {
+                InitFloatMessage();
+            }
         }
         #endregion
         #region Open

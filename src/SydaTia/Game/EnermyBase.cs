@@ -180,7 +180,7 @@ namespace SydaTia.Game
             }
             else
             {
-                for (int i = 0; i < m_ColliderEnermy.Count; i++)
+                for (int i = m_ColliderEnermy.Count - 1; i >= 0; i--)
                 {
                     Vector3 positionOfoMt = m_ColliderEnermy[i].transform.position;
                     float distance = Vector3.Distance(new Vector3(positionOfoMt.x, 0, positionOfoMt.z), new Vector3(transform.position.x, 0, transform.position.z));

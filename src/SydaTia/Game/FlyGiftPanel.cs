@@ -23,8 +23,8 @@ namespace SydaTia.Game
 
 		private void ClickCollect(bool isAd = false)
 		{
-			if (!isAd)
-				PlayerInfoMgr.AddDiamond(-30);
+			if (!isAd && !PlayerInfoMgr.AddDiamond(-30))
+				return;
 			DataClassHandler<GameData>.data.FlyGiftTrigger();
 
 			HideSelfWithAnim();

@@ -62,7 +62,7 @@ namespace SydaTia.Game
             Log.w("InitWithEmptyData");
             lastPlayTimeString = "0";
 
-            strCoins = "10000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000000";
+            strCoins = "1000";
 
             strPiggyCoins = "0";
             signData = new SignData();
@@ -150,6 +150,11 @@ namespace SydaTia.Game
 
         public override void OnDataLoadFinish()
         {
+            if (string.IsNullOrEmpty(fistStartTimeString))
+            {
+                fistStartTimeString = DateTime.Now.ToLongDateString();
+            }
+
             if (taskData == null)
             {
                 taskData = new TaskData();
@@ -160,11 +165,6 @@ namespace SydaTia.Game
             if (string.IsNullOrEmpty(speedUpTimeStamp))
             {
                 speedUpTimeStamp = GameExtensions.GetTimeStamp();
-            }
-
-            if (string.IsNullOrEmpty(fistStartTimeString))
-            {
-                fistStartTimeString = DateTime.Now.ToLongDateString();
             }
 
             if (signData == null)
@@ -217,6 +217,7 @@ namespace SydaTia.Game
         {
             signData.ResetDataDirty();
             InitWithEmptyData();
+            OnDataLoadFinish();
         }
 
         public void AddGoldCount(BigInteger count)
@@ -288,7 +289,7 @@ namespace SydaTia.Game
             int day = nowDay.DayOfYear - firstDay.DayOfYear;
             if (nowDay.Year != firstDay.Year)
             {
-                day += (nowDay.Year - firstDay.Year) * 365;
+                day += (new DateTime(nowDay.Year, 1, 1) - new DateTime(firstDay.Year, 1, 1)).Days;
             }
             return day;
         }

@@ -27,11 +27,14 @@ namespace SydaTia.Game
 
         private void ClickAd()
         {
-            PlayerInfoMgr.AddDiamond(111111);
-            DataClassHandler<GameData>.data.dailyDiamond--;
-            // Save right after the change so the diamonds and the counter persist together.
-            DataClassHandler<GameData>.Save();
-            UpdateBtnDes();
+            GameExtensions.PlayAd(nameof(GetDiamondPanel), () =>
+            {
+                PlayerInfoMgr.AddDiamond(5);
+                DataClassHandler<GameData>.data.dailyDiamond--;
+                // Save right after the change so the diamonds and the counter persist together.
+                DataClassHandler<GameData>.Save();
+                UpdateBtnDes();
+            }, AdRewardType.RewardScene2);
         }
 
         protected override void OnPanelOpen(params object[] args)

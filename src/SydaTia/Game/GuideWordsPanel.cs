@@ -31,6 +31,7 @@ namespace SydaTia.Game
             m_TxtGuide.gameObject.SetActive(false);
             // Hide both first so a reused panel does not keep the previous hint.
             m_ImgGuideHand.gameObject.SetActive(false);
+            m_ImgGuideHand.transform.DOKill();
             if (args.Length > 1)
             {
                 m_TxtGuide.gameObject.SetActive(true);
@@ -57,7 +58,7 @@ namespace SydaTia.Game
                 RectTransform targetTransform2 = (args[5] as IUINodeFinder).FindNode(false) as RectTransform;
                 m_ImgGuideHand.transform.position = targetTransform.position;
                 // The hand moves linearly from start to end in 1s and restarts from the start
-                // forever.
+                // until the panel opens again.
                 m_ImgGuideHand.transform.DOMove(targetTransform2.position, 1)
                     .SetLoops(-1)
                     .SetEase(Ease.Linear);

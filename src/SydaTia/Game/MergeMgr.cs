@@ -14,7 +14,7 @@ namespace SydaTia.Game
 
         public bool CanShoot(int id)
         {
-            return m_DicAllGridItem[id].IsLock;
+            return !m_DicAllGridItem[id].IsLock;
         }
 
         public void AddDicGridItem(GridItem grid)
@@ -347,7 +347,7 @@ namespace SydaTia.Game
             BigInteger value = 0;
             for (int i = 0; i < lstGridInfo.Count; i++)
             {
-                value += new BigInteger((long)float.Parse(DataClassHandler<GameData>.data.GetPlaneHandlerByLevel(lstGridInfo[i].level).data.fightValue));
+                value += new BigInteger((long)float.Parse(DataClassHandler<GameData>.data.GetPlaneHandlerByLevel(lstGridInfo[i].level).data.fightValue, System.Globalization.CultureInfo.InvariantCulture));
             }
 
             return value;

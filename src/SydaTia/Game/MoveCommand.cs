@@ -37,6 +37,7 @@ namespace SydaTia.Game
 
         protected override void OnFinish(bool forceClean)
         {
+            TSingleton<EventSystem>.S.UnRegister<EventID>(EventID.UpdatePlaneBuyLevel, UpdatePlaneBuyLevel);
             // Buttons created during the step are not in the snapshot and keep their current
             // state.
             Button[] arrButton = UnityEngine.Object.FindObjectsOfType<Button>();
@@ -76,6 +77,7 @@ namespace SydaTia.Game
 
         protected override void OnFinish(bool forceClean)
         {
+            TSingleton<EventSystem>.S.UnRegister<EventID>(EventID.LoadShootTowerGuide, LoadShootTowerGuide);
             Button[] arrButton = UnityEngine.Object.FindObjectsOfType<Button>();
             for (int i = 0; i < arrButton.Length; i++)
             {

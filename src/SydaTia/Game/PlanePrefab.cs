@@ -98,7 +98,7 @@ namespace SydaTia.Game
             EnermyBase enermy = (EnermyBase) para[1];
             if (index == m_Info.id)
             {
-                if (TSingleton<MergeMgr>.S.CanShoot(m_Info.id) == false)
+                if (TSingleton<MergeMgr>.S.CanShoot(m_Info.id))
                 {
                     transform.DOKill();
                     // Reset the local position before the recoil punch so repeated shots do not

@@ -41,7 +41,6 @@ namespace SydaTia.Game
 			if (count < 0) {
                 if (playerDiamond + count < 0) return false;
                 m_Data.AddDiamont(count);
-				m_Data.AddPiggyCoins(count);
             }
 			else {
                 m_Data.AddDiamont(count);

@@ -38,7 +38,7 @@ namespace SydaTia.Game
 
         protected override void OnFinish(bool forceClean)
         {
-
+            TSingleton<EventSystem>.S.UnRegister<EventID>(EventID.AddWord, OnFinishStep);
         }
 
         private void OnFinishStep(int key, params object[] para)

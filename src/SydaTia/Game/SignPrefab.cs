@@ -27,6 +27,11 @@ namespace SydaTia.Game
             GetSignReward(0);
         }
 
+        void OnDestroy()
+        {
+            TSingleton<EventSystem>.S.UnRegister(EventID.GetSignReward, GetSignReward);
+        }
+
         void GetSignReward(int key, params object[] para)
         {
             var id = DataClassHandler<GameData>.data.signData.signId;

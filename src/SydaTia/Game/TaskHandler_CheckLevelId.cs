@@ -7,6 +7,7 @@ namespace SydaTia.Game
     {
         protected override void RegisterEvent()
         {
+            m_EventId = EventID.UpdatePlaneBuyLevel;
             base.RegisterEvent();
         }
         protected override void LoadCurrentNum()

@@ -53,6 +53,17 @@ namespace SydaTia.Game
             UpdateUI();
         }
 
+        void OnDestroy()
+        {
+            TSingleton<EventSystem>.S.UnRegister(EventID.FreeBuyPlane, FreeBuyPlane);
+            TSingleton<EventSystem>.S.UnRegister(EventID.OnCoinsAdd, OnCoinsAdd);
+            TSingleton<EventSystem>.S.UnRegister(EventID.UpdatePlaneBuyLevel, UpdatePlaneBuyLevel);
+            if (m_Handler != null)
+            {
+                m_Handler.On_ActionUpdatePrice -= OnUpdatePrice;
+            }
+        }
+
         private void ClickBtnUpgrade()
         {
             FailClickState failClickState = m_Handler.ProcessClickAction(buttonState);

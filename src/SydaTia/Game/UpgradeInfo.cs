@@ -64,8 +64,8 @@ namespace SydaTia.Game
             {
                 return;
             }
-            CalculatePrice();
             m_ItemLevel += level;
+            CalculatePrice();
             SetDataDirty();
         }
 

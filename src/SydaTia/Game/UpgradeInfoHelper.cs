@@ -18,6 +18,12 @@ namespace SydaTia.Game
             for (int index = 0; index < m_UpgradeInfoList.Count; ++index)
             {
                 m_UpgradeInfoList[index].Init(false);
+                // An item no longer in the table is dropped from the save.
+                if (m_UpgradeInfoList[index].GetData() == null)
+                {
+                    m_UpgradeInfoList.RemoveAt(index--);
+                    continue;
+                }
                 m_UpgradeHandlerMap.Add(m_UpgradeInfoList[index].GetData().key, m_UpgradeInfoList[index].GetHandler());
             }
         }

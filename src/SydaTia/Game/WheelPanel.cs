@@ -128,6 +128,10 @@ namespace SydaTia.Game
 
 		void ClickFreeChance()
 		{
+			if (m_IsWheel)
+			{
+				return;
+			}
 			m_ObjFreeChance.gameObject.SetActive(false);
 			CheckWheel(true);
 		}

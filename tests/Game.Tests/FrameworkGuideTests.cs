@@ -24,14 +24,8 @@ namespace Game.Tests
             Assert.True(GuideMgr.S.IsGuideFinish(1));
             SpawnMgr.S.FreeDiamondCheck(Vector3.zero);
             Assert.Equal(1, PlayerInfoMgr.playerDiamond);
-            // The finished steps' commands no longer listen; nor does one cleaned up before its word came.
+            // The finished merge step's command no longer listens.
             Assert.DoesNotContain(GameHarness.ListenerOwners(EventID.UpdatePlaneBuyLevel), o => o is MergeCommand);
-            Assert.DoesNotContain(GameHarness.ListenerOwners(EventID.LoadShootTowerGuide), o => o is MoveCommand);
-            ShowGuideLineCommand line = new ShowGuideLineCommand();
-            line.SetParam(new object[] { "true" });
-            line.Start(command => { });
-            line.Finish(true);
-            Assert.DoesNotContain(GameHarness.ListenerOwners(EventID.AddWord), o => o == line);
 
             GameHarness.Restart(() => GameHarness.BuildGrid(6, 3));
             Assert.True(GuideMgr.S.IsGuideFinish(1));

@@ -43,26 +43,22 @@ namespace Ixberex
 
         public override AdHandler CreateBannerHandler()
         {
-            AdHandler handler = new ValviVexBannerHandler();
-            return handler;
+            return new ValviVexBannerHandler();
         }
 
         public override AdHandler CreateInterstitialHandler()
         {
-            AdHandler handler = new ValviVexInterstitialHandler();
-            return handler;
+            return new ValviVexInterstitialHandler();
         }
 
         public override AdHandler CreateRewardVideoHandler()
         {
-            AdHandler handler = new ValviVexRewardedVideoHandler();
-            return handler;
+            return new ValviVexRewardedVideoHandler();
         }
 
         public override AdHandler CreateSplashAdHandler()
         {
-            AdHandler handler = new ValviVexSplashAdHandler();
-            return handler;
+            return new ValviVexSplashAdHandler();
         }
 
         private void RegisterTracker()

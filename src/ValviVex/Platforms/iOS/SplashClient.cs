@@ -15,7 +15,7 @@ namespace ValviVex.Platforms.iOS
         {
         }
 
-        private IntPtr InterstitialAdPtr
+        private IntPtr SplashAdPtr
         {
             get { return mSplashAdPtr; }
             set
@@ -31,7 +31,7 @@ namespace ValviVex.Platforms.iOS
 
         public void Destroy()
         {
-            InterstitialAdPtr = IntPtr.Zero;
+            SplashAdPtr = IntPtr.Zero;
         }
 
         public void Dispose()

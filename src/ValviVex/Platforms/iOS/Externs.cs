@@ -113,7 +113,7 @@ namespace ValviVex.Platforms.iOS
 		internal static extern void WellaTiaHideBannerAd(IntPtr bannerAd);
 
 		[DllImport("__Internal", EntryPoint = "WellaTiaSetBannerAdPosition")]
-		internal static extern void WellaTiaSetBannerAdPosition(IntPtr bannebannerAdrClient, int position);
+		internal static extern void WellaTiaSetBannerAdPosition(IntPtr bannerAd, int position);
 
 		[DllImport("__Internal", EntryPoint = "WellaTiaSetBannerAdPositionWithPos")]
 		internal static extern void WellaTiaSetBannerAdPositionWithPos(IntPtr bannerAd, int x, int y);

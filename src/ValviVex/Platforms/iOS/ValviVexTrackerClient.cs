@@ -87,11 +87,10 @@ namespace ValviVex.Platforms.iOS
         private static TrackerEventArgs fromTrackerInfo(float eCPM, int networkId, string lineItemAdUnitId,
             string adUnitId, int adType)
         {
-            var eventArgs = new TrackerEventArgs
+            return new TrackerEventArgs
             {
                 TrackerInfo = new TrackerInfo(new TrackerInfoClient(eCPM, networkId, lineItemAdUnitId, adUnitId, adType))
             };
-            return eventArgs;
         }
 
         [MonoPInvokeCallback(typeof(WellaTiaTrackAdRequestCallback))]
@@ -101,8 +100,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdRequest != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdRequest(client, eventArgs);
+                client.OnAdRequest(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -113,8 +111,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdLoaded != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdLoaded(client, eventArgs);
+                client.OnAdLoaded(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -125,8 +122,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdCallShow != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdCallShow(client, eventArgs);
+                client.OnAdCallShow(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -137,8 +133,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdShown != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdShown(client, eventArgs);
+                client.OnAdShown(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -149,8 +144,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdClicked != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdClicked(client, eventArgs);
+                client.OnAdClicked(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -161,8 +155,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdClosed != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdClosed(client, eventArgs);
+                client.OnAdClosed(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -173,8 +166,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnAdFailedToLoad != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnAdFailedToLoad(client, eventArgs);
+                client.OnAdFailedToLoad(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -185,8 +177,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnVideoStarted != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnVideoStarted(client, eventArgs);
+                client.OnVideoStarted(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -197,8 +188,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnVideoCompleted != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnVideoCompleted(client, eventArgs);
+                client.OnVideoCompleted(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -209,8 +199,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnRewarded != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnRewarded(client, eventArgs);
+                client.OnRewarded(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 
@@ -221,8 +210,7 @@ namespace ValviVex.Platforms.iOS
             var client = IntPtrToValviVexTrackerClient(trackerClient);
             if (client.OnRewardFailed != null)
             {
-                var eventArgs = fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType);
-                client.OnRewardFailed(client, eventArgs);
+                client.OnRewardFailed(client, fromTrackerInfo(eCPM, networkId, lineItemAdUnitId, adUnitId, adType));
             }
         }
 

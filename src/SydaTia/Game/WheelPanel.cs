@@ -53,7 +53,7 @@ namespace SydaTia.Game
 			UpdateWheelCount(0);
 			OnDiamondAdd(0);
 			UpdateWheelRecoverTime(0);
-			m_TxtDrawCost.text = 5.ToString();
+			m_TxtDrawCost.text = Define.WHEEL_COST.ToString();
 		}
 
 		private void UpdateUI(WheelState state)
@@ -64,20 +64,20 @@ namespace SydaTia.Game
 
 		void UpdateWheelRecoverTime(int key, params object[] para)
 		{
-			m_TxtRecoverTime.gameObject.SetActive(DataClassHandler<GameData>.data.wheelDailyCount < 3);
+			m_TxtRecoverTime.gameObject.SetActive(DataClassHandler<GameData>.data.wheelDailyCount < Define.FREE_WHEEL_COUNT);
 			if (!string.IsNullOrEmpty(DataClassHandler<GameData>.data.wheelRecoverTimeStamp))
 			{
-				m_TxtRecoverTime.text = DateFormatHelper.FormatMaxUnitTimeOutTwo(480L - GameExtensions.GetSecFromTimestamps(DataClassHandler<GameData>.data.wheelRecoverTimeStamp));
+				m_TxtRecoverTime.text = DateFormatHelper.FormatMaxUnitTimeOutTwo(Define.WHEEL_RECOVER_TIME - GameExtensions.GetSecFromTimestamps(DataClassHandler<GameData>.data.wheelRecoverTimeStamp));
 			}
 		}
 		void OnDiamondAdd(int key, params object[] para)
 		{
-			m_BtnDraw.interactable = PlayerInfoMgr.playerDiamond >= 5;
+			m_BtnDraw.interactable = PlayerInfoMgr.playerDiamond >= Define.WHEEL_COST;
 		}
 		void UpdateWheelCount(int key, params object[] para)
 		{
 			m_BtnAd.interactable = DataClassHandler<GameData>.data.wheelDailyCount > 0;
-			m_WheelCount.text = $"{TDLanguageTable.Get("FreeChance")}（{DataClassHandler<GameData>.data.wheelDailyCount}/{3}）";
+			m_WheelCount.text = $"{TDLanguageTable.Get("FreeChance")}（{DataClassHandler<GameData>.data.wheelDailyCount}/{Define.FREE_WHEEL_COUNT}）";
 		}
 
 		private void Update()
@@ -102,7 +102,7 @@ namespace SydaTia.Game
 			{
 				return;
 			}
-			if (PlayerInfoMgr.AddDiamond(-5))
+			if (PlayerInfoMgr.AddDiamond(-Define.WHEEL_COST))
 			{
 				CheckWheel();
 			}
@@ -190,7 +190,7 @@ namespace SydaTia.Game
 				if (free)
 				{
 					AdDisplayer.Builder()
-					.SetPlacementID("MainInter")
+					.SetPlacementID(Define.AD_PLACEMENT_INTER)
 					.Show("WheelInter");
 				}
 			}).SetEase(Ease.InOutCubic);
@@ -200,7 +200,7 @@ namespace SydaTia.Game
 		{
             if (m_State is WheelState.Free)
             {
-                if (DataClassHandler<GameData>.data.wheelDailyCount <= 0 && PlayerInfoMgr.playerDiamond < 5)
+                if (DataClassHandler<GameData>.data.wheelDailyCount <= 0 && PlayerInfoMgr.playerDiamond < Define.WHEEL_COST)
                 {
                     OnAnimClose();
                 }

@@ -42,7 +42,7 @@ namespace SydaTia.Game
         void CostDiamond()
         {
             // The doubled reward is paid only when the 5-diamond deduction succeeds.
-            if (PlayerInfoMgr.AddDiamond(-5))
+            if (PlayerInfoMgr.AddDiamond(-Define.OFF_COST_DIAMOND))
             {
                 GetReward(2);
             }
@@ -60,8 +60,8 @@ namespace SydaTia.Game
         {
             base.OnPanelOpen(args);
             var timeStamp = args[0].ToString();
-            m_TxtCostDiamond.text = 5.ToString();
-            m_BtnCollect.interactable = PlayerInfoMgr.playerDiamond >= 5;
+            m_TxtCostDiamond.text = Define.OFF_COST_DIAMOND.ToString();
+            m_BtnCollect.interactable = PlayerInfoMgr.playerDiamond >= Define.OFF_COST_DIAMOND;
             var second = GameExtensions.GetSecFromTimestamps(timeStamp);
             // Elapsed time is capped at 18000 seconds (5 * 3600), so being away 8 hours pays the
             // same as 5.

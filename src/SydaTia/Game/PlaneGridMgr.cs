@@ -79,7 +79,7 @@ namespace SydaTia.Game
 		private GridItem CheckRayPlane(Ray ray)
 		{
 			RaycastHit hit;
-			if (Physics.Raycast(ray, out hit, 1000, 1 << LayerMask.NameToLayer("Grid")))
+			if (Physics.Raycast(ray, out hit, 1000, 1 << LayerMask.NameToLayer(Define.LAYER_GRID)))
 			{
 				return hit.transform.GetComponent<GridItem>();
 			}
@@ -149,7 +149,7 @@ namespace SydaTia.Game
 		private bool CheckDeleteGrid(Ray ray)
 		{
 			RaycastHit hit;
-			if (Physics.Raycast(ray, out hit, 1000, 1 << LayerMask.NameToLayer("Grid")))
+			if (Physics.Raycast(ray, out hit, 1000, 1 << LayerMask.NameToLayer(Define.LAYER_GRID)))
 			{
 				if (hit.transform.CompareTag("DeletePlane"))
 				{

@@ -39,8 +39,8 @@ namespace SydaTia.Game
         {
             // Stored as 1 or 0. GetInt's default of 1 means vibration counts as on until the
             // player changes it.
-            PlayerPrefs.SetInt("Buzz_State", isOn ? 1 : 0);
-            m_TogShake.isOn = PlayerPrefs.GetInt("Buzz_State", 1) == 1;
+            PlayerPrefs.SetInt(Define.BUZZ_STATE, isOn ? 1 : 0);
+            m_TogShake.isOn = PlayerPrefs.GetInt(Define.BUZZ_STATE, 1) == 1;
         }
 
         protected override void OnPanelOpen(params object[] args)
@@ -48,7 +48,7 @@ namespace SydaTia.Game
             base.OnPanelOpen(args);
             m_TogSound.isOn = TMonoSingleton<AudioMgr>.S.isSoundEnable;
             // Toggles are resynced on every open from the stored values.
-            m_TogShake.isOn = PlayerPrefs.GetInt("Buzz_State", 1) == 1;
+            m_TogShake.isOn = PlayerPrefs.GetInt(Define.BUZZ_STATE, 1) == 1;
         }
 
         protected override void OnPanelHideComplete()

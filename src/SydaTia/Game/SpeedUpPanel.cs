@@ -36,7 +36,7 @@ namespace SydaTia.Game
             if (!isFree)
             {
                 // Time is added only when the 10-diamond deduction succeeds.
-                if (PlayerInfoMgr.AddDiamond(-10))
+                if (PlayerInfoMgr.AddDiamond(-Define.SPEED_UP_COST))
                 {
                     DataClassHandler<GameData>.data.AddSpeedUpTime();
                 }
@@ -62,8 +62,7 @@ namespace SydaTia.Game
             // Refreshes the cost button when the diamond balance changes.
             this.RegisterEvent<EventID>(EventID.OnDiamondAdd, OnDiamondAdd);
             UpdateSpeedUpTime(0);
-            // This 10 must stay in step with AddDiamond(-10) and the >= 10 check in CheckBtnState.
-            m_TxtCost.text = 10.ToString();
+            m_TxtCost.text = Define.SPEED_UP_COST.ToString();
         }
 
         public void UpdateSpeedUpTime(int key, params object[] para)
@@ -85,7 +84,7 @@ namespace SydaTia.Game
             // below the full bar's 1800.
             var flag = TSingleton<TimerControllMgr>.S.LeftSpeedTime <= 1650;
             m_BtnAd.interactable = flag;
-            m_BtnCost.interactable = flag && PlayerInfoMgr.playerDiamond >= 10;
+            m_BtnCost.interactable = flag && PlayerInfoMgr.playerDiamond >= Define.SPEED_UP_COST;
         }
 
         protected override void OnPanelHideComplete()

@@ -112,7 +112,7 @@ namespace SydaTia.Game{
         private void CreateFreeBox(int count){
             if (!m_FreeBox) {
                 m_FreeBoxCount++;
-                if (m_FreeBoxCount >= 10) {
+                if (m_FreeBoxCount >= Define.FREE_BOX_TIME) {
                     // If AddNewPlane returns null, the counter is not reset. It stays at 10 or
                     // more, so a box is retried every run until one is placed.
                     var grid = TSingleton<MergeMgr> .S.AddNewPlane (TDCannonBoxTable.GetRandomFreeLevel (), -1, GridType.Spwan, BoxType.Free, false);
@@ -170,7 +170,7 @@ namespace SydaTia.Game{
         private long m_leftSpeedTime;
         public void AddSpeedTime(){
             // Each call adds 150 runs of speed-up time on top of what is left.
-            m_leftSpeedTime += 150;
+            m_leftSpeedTime += Define.SPEED_UP_TIME;
             EventSystem.S.Send (EventID.UpdateSpeedUpTime);
         }
     }

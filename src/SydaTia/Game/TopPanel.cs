@@ -152,7 +152,7 @@ namespace SydaTia.Game
 					OnTagToggleCard(true);
 				}
 			}
-			if (PlayerPrefs.GetInt("ps_lottery_guide", 0) == 0)
+			if (PlayerPrefs.GetInt(Define.LOTTERY_GUIDE, 0) == 0)
 			{
 				TMonoSingleton<UIMgr>.S.OpenTopPanel(UIID.GuideWordsPanel, null, 0);
 			}
@@ -176,7 +176,7 @@ namespace SydaTia.Game
 
 		void OnClickGift()
 		{
-			TMonoSingleton<UIMgr>.S.OpenTopPanel(UIID.GiftRewardPanel,null, 10000);
+			TMonoSingleton<UIMgr>.S.OpenTopPanel(UIID.GiftRewardPanel,null, Define.GIFT_REWARD);
 			
 		}
 
@@ -213,7 +213,7 @@ namespace SydaTia.Game
 				return;
 			}
 			AdDisplayer.Builder()
-				.SetPlacementID("MainInter")
+				.SetPlacementID(Define.AD_PLACEMENT_INTER)
 				.Show("CancelLotteryInter");
 		}
 

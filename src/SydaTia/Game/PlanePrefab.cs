@@ -126,7 +126,7 @@ namespace SydaTia.Game
             // damage of 100 becomes 100*3/2 = 150. Multiplying first keeps the division from
             // truncating early.
             string[] rate = GameExtensions.dicimalToFraction(TMonoSingleton<TowerMgr>.S.PowerRate);
-            TMonoSingleton<SpawnMgr>.S.CreateBullect(dmg * (BigInteger)int.Parse(rate[0]) / (BigInteger)int.Parse(rate[1]), m_FirePos.position, target,transform.eulerAngles.z,m_Info.level);
+            TMonoSingleton<SpawnMgr>.S.CreateBullect(dmg * int.Parse(rate[0]) / int.Parse(rate[1]), m_FirePos.position, target,transform.eulerAngles.z,m_Info.level);
         }
 
         private void ChangePlaneModel()

@@ -34,7 +34,7 @@ namespace SydaTia.Game
             TDTask quest = TDTaskTable.GetData(id);
             if ("0".Equals(quest.rewardType))
             {
-                reward = ((BigInteger) (int.Parse(quest.rewardValue))*TSingleton<MergeMgr>.S.GetDmg()).ToString();
+                reward = (int.Parse(quest.rewardValue)*TSingleton<MergeMgr>.S.GetDmg()).ToString();
             }
             SetDataDirty();
         }

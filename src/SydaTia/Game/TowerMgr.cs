@@ -57,13 +57,13 @@ namespace SydaTia.Game
 
             // A discount value of 0.2 gives PriceRate 0.8. ForceUpdatePrice tells listeners to
             // recompute prices.
-            m_PriceRate = 1.0f - (float)m_TowerPriceHandler.Value;
+            m_PriceRate = 1.0f - m_TowerPriceHandler.Value;
             EventSystem.S.Send(EventID.ForceUpdatePrice);
         }
         private void UpdatePower()
         {
             // A strength value of 0.5 gives PowerRate 1.5. Unlike price, no event is sent.
-            m_PowerRate = 1.0f + (float)m_TowerPowerHander.Value;
+            m_PowerRate = 1.0f + m_TowerPowerHander.Value;
         }
         public void InitTower(int id, Vector3 pos)
         {

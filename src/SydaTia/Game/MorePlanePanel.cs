@@ -39,8 +39,7 @@ namespace SydaTia.Game
         {
             for (int i = 0; i < 4; i++)
             {
-                int id = TDCannonBoxTable.GetRandomFreeAd();
-                TSingleton<MergeMgr>.S.AddGiftBoxCount(id);
+                TSingleton<MergeMgr>.S.AddGiftBoxCount(TDCannonBoxTable.GetRandomFreeAd());
             }
         }
 

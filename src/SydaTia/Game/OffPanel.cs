@@ -69,8 +69,7 @@ namespace SydaTia.Game
             {
                 second = 5 * 3600;
             }
-            var cost = TSingleton<MergeMgr>.S.GetDmg();
-            m_Reward = cost * second;
+            m_Reward = TSingleton<MergeMgr>.S.GetDmg() * second;
             m_TxtReward.text = $"+{BigIntToShortHelper.BigToShortString(m_Reward, string.Empty, BigIntToShortHelper.ShortType.ShortLine)}";
         }
 

@@ -71,8 +71,7 @@ namespace SydaTia.Game
         {
             var max = new BigInteger(TDGradeTable.GetData(DataClassHandler<GameData>.data.grade).piggyMaxCoin);
             // Ratio of saved to max coins: 250 saved of 1000 gives 0.25.
-            var percent = (float)(double.Parse(PlayerInfoMgr.playerPiggyCoins.ToString()) / double.Parse(max.ToString()));
-            m_FillPercent = percent;
+            m_FillPercent = (float)(double.Parse(PlayerInfoMgr.playerPiggyCoins.ToString()) / double.Parse(max.ToString()));
             var fenshu = GameExtensions.dicimalToFraction(m_FillPercent);
             // fenshu[0] is the numerator and fenshu[1] the denominator. Multiplying before
             // dividing stops BigInteger division from truncating to zero: 1 and 4 give max * 1 /

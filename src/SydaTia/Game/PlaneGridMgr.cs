@@ -57,8 +57,7 @@ namespace SydaTia.Game
 			Ray ray = TMonoSingleton<GameCamMgr>.S.gameplayCamera.ScreenPointToRay(ges.position);
 			FlyGiftItem flygift = CheckFlyGift(ray);
 			if (flygift) { flygift.ClickBtn(); return; }
-			GridItem griditem = CheckRayPlane(ray);
-			m_SelectGridItem = griditem;
+			m_SelectGridItem = CheckRayPlane(ray);
 
 			if (m_SelectGridItem != null)
 			{

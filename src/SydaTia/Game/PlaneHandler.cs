@@ -9,8 +9,7 @@ namespace SydaTia.Game
         {
             for (int i = 0; i < amount; ++i)
             {
-                var ct = TDCannonBoxTable.GetRandomFreeAd();
-                TSingleton<MergeMgr>.S.AddGiftBoxCount(ct);
+                TSingleton<MergeMgr>.S.AddGiftBoxCount(TDCannonBoxTable.GetRandomFreeAd());
             }
             TSingleton<FloatMessage>.S.ShowMsg(TDLanguageTable.Get("wheelGiftReward"));
         }

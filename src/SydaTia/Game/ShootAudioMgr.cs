@@ -43,8 +43,7 @@ namespace SydaTia.Game
 
 			if (!m_DicAudioName.ContainsKey(audioName))
 			{
-				AudioTime at = new AudioTime();
-				m_DicAudioName.Add(audioName, at);
+				m_DicAudioName.Add(audioName, new AudioTime());
 			}
 
 			if (!m_DicPlaneId.ContainsKey(planeId))
@@ -56,7 +55,7 @@ namespace SydaTia.Game
 			{
 				m_SoundCount++;
 				TMonoSingleton<AudioMgr>.S.PlaySound(audioName);
-				ShootTimeAudioCheck sta = new ShootTimeAudioCheck(m_AudioLength[audioName]);
+				new ShootTimeAudioCheck(m_AudioLength[audioName]);
 				m_DicAudioName[audioName].Reset();
 				m_DicPlaneId[planeId].Reset();
 			}

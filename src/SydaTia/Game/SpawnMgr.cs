@@ -215,7 +215,6 @@ namespace SydaTia.Game
 				EnermyBase enermy = colliders[i].GetComponent<EnermyBase>();
 				if (enermy != null)
 				{
-					Vector3 enermPos = enermy.transform.position;
 					float mag = (enermy.transform.position - transform.position).sqrMagnitude;
 					if (mag < newMagnitude)
 					{

@@ -53,8 +53,7 @@ namespace SydaTia.Game
                 SetDataDirty();
                 return 1;
             }
-            float proccess = (float)( double .Parse( current) / double .Parse( goal));
-            return proccess;
+            return (float)( double .Parse( current) / double .Parse( goal));
         }
 
         public void AddCurrent(BigInteger val)

@@ -21,8 +21,7 @@ namespace SydaTia.Game
             if (m_Info != null)
             {
                 TSingleton<EventSystem>.S.Send(EventID.LoadShootTowerGuide);
-                var data = TDPlaneTable.GetData(info.level);
-                m_HitInterval = data.hitInterval;
+                m_HitInterval = TDPlaneTable.GetData(info.level).hitInterval;
                 m_CurrentDmg = new BigInteger(TDPlaneTable.GetData(info.level).dmg);
             }
         }
@@ -47,7 +46,6 @@ namespace SydaTia.Game
                 EnermyBase item = cols[index].GetComponent<EnermyBase>();
                 if (item != null)
                 {
-                    Vector3 diff = item.transform.position;
                     float sqrDistanceToEntity = (item.transform.position - transform.position).sqrMagnitude;
                     if (sqrDistanceToEntity < minimumSqrDistance)
                     {

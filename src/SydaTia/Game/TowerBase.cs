@@ -13,7 +13,7 @@ namespace SydaTia.Game
         GridInfo m_Info;
         Vector3 m_Rotation = Vector3.zero;
         EnermyBase m_ClosestEnermy;
-        const float CheckAngle = 14f;
+        const float CheckRadius = 14f;
         public Vector3 Rotation { get { return m_Rotation; } }
         public void SetInfo(GridInfo info)
         {
@@ -38,7 +38,7 @@ namespace SydaTia.Game
         }
         bool SearchClosestEnermy()
         {
-            Collider[] cols = Physics.OverlapSphere(transform.position, CheckAngle);
+            Collider[] cols = Physics.OverlapSphere(transform.position, CheckRadius);
             m_ClosestEnermy = null;
             float minimumSqrDistance = Mathf.Infinity;
             for (int index = 0; index < cols.Length; ++index)

@@ -30,11 +30,11 @@ namespace SydaTia.Game
 
         public bool InitAsTable()
         {
-            List<TDUpgradeItem> speedUpItemList = TDUpgradeItemTable.dataList;
+            List<TDUpgradeItem> upgradeItemList = TDUpgradeItemTable.dataList;
             bool dirty = false;
-            for (int i = 0; i < speedUpItemList.Count; i++)
+            for (int i = 0; i < upgradeItemList.Count; i++)
             {
-                TDUpgradeItem item = speedUpItemList[i];
+                TDUpgradeItem item = upgradeItemList[i];
                 if (item.belong == m_BelongKey && !m_UpgradeHandlerMap.ContainsKey(item.key))
                 {
                     AddItem(item);
@@ -63,11 +63,11 @@ namespace SydaTia.Game
 
         protected void AddItem(TDUpgradeItem data)
         {
-            UpgradeInfo speedUpInfo = new UpgradeInfo();
-            speedUpInfo.SetItemID(data.id);
-            speedUpInfo.Init(true);
-            m_UpgradeInfoList.Add(speedUpInfo);
-            m_UpgradeHandlerMap.Add(data.key, speedUpInfo.GetHandler());
+            UpgradeInfo upgradeInfo = new UpgradeInfo();
+            upgradeInfo.SetItemID(data.id);
+            upgradeInfo.Init(true);
+            m_UpgradeInfoList.Add(upgradeInfo);
+            m_UpgradeHandlerMap.Add(data.key, upgradeInfo.GetHandler());
         }
 
     }

@@ -109,9 +109,9 @@ namespace SydaTia.Game
             }
             if (TSingleton<TimerControllMgr>.S.FreeBuyPlane)
             {
-                if (m_Handler.Info.m_ItemID == TDCannonUnlockTable.GetData(DataClassHandler<global::SydaTia.Game.GameData>.data.maxPlaneLevel+1).level_Buy_Cash-1)
+                if (m_Handler.Info.m_ItemID == TDCannonUnlockTable.GetData(DataClassHandler<GameData>.data.maxPlaneLevel+1).level_Buy_Cash-1)
                 {
-                    buttonState = SydaTia.Game.ButtonState.Ad;
+                    buttonState = ButtonState.Ad;
                     UpdateUI();
                 }
             }
@@ -129,11 +129,11 @@ namespace SydaTia.Game
                 return ButtonState.CostCoin;
             }
 
-            if (m_Handler.Info.m_ItemID <= TDCannonUnlockTable.GetData(DataClassHandler<global::SydaTia.Game.GameData>.data.maxPlaneLevel+1).level_Buy_Cash-1)
+            if (m_Handler.Info.m_ItemID <= TDCannonUnlockTable.GetData(DataClassHandler<GameData>.data.maxPlaneLevel+1).level_Buy_Cash-1)
             {
                 return ButtonState.CostCoin;
             }
-            else if (m_Handler.Info.m_ItemID <= TDCannonUnlockTable.GetData(DataClassHandler<global::SydaTia.Game.GameData>.data.maxPlaneLevel + 1).level_Buy_Star - 1)
+            else if (m_Handler.Info.m_ItemID <= TDCannonUnlockTable.GetData(DataClassHandler<GameData>.data.maxPlaneLevel + 1).level_Buy_Star - 1)
             {
                 return ButtonState.CostDiamond;
             }

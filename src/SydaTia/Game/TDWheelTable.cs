@@ -1,4 +1,3 @@
-// Written in the same form as the generated TD* table files.
 using System.Collections.Generic;
 
 namespace SydaTia.Game

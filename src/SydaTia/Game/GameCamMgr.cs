@@ -100,7 +100,7 @@ namespace SydaTia.Game
             float oriRatio = 0.5622189f;
             float curRatio = 0.23834077f;
 
-            this.gameplayCamera.orthographicSize = (float)Screen.height / (float)Screen.width / curRatio;
+            this.gameplayCamera.orthographicSize = (float)Screen.height / Screen.width / curRatio;
         }
 
         public void ResetCam()

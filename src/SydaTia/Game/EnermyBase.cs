@@ -62,8 +62,7 @@ namespace SydaTia.Game
 
         public void InitValue(int enermyId, BigInteger hp,bool needReSpawn,string decorate)
         {
-            var anm = m_Animation;
-            foreach (AnimationState state in anm)
+            foreach (AnimationState state in m_Animation)
             {
                 state.speed = 1 + (10-enermyId*2)*0.1f;  
                 state.normalizedTime = RandomHelper.Range(0.0f, state.length);  
@@ -244,10 +243,8 @@ namespace SydaTia.Game
                 {
                     Vector3 targetPosition = enermy.transform.position;
                     targetPosition.z = Mathf.Max(transform.position.z + 1, targetPosition.z);
-                    float distanceY = targetPosition.z;
-                    float distanceZ = distanceY - transform.position.z;
-                    float distanceX = targetPosition.x;
-                    float angle = Mathf.Atan2(distanceZ, distanceX - transform.position.x);
+                    float distanceZ = targetPosition.z - transform.position.z;
+                    float angle = Mathf.Atan2(distanceZ, targetPosition.x - transform.position.x);
                     enermy.AddForce(new Vector3(Mathf.Cos(angle) * 0.15f, 0 , Mathf.Sin(angle) * 0.15f));
                 }
             }

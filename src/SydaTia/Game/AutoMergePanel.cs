@@ -37,7 +37,7 @@ namespace SydaTia.Game
             if (!isFree)
             {
                 // Only the paid path deducts 10 gems; the ad reward calls this with isFree set.
-                PlayerInfoMgr.AddDiamond(-10);
+                PlayerInfoMgr.AddDiamond(-Define.AUTOMERGE_COST);
             }
             TSingleton<MergeMgr>.S.AutoMerge();
             HideSelfWithAnim();
@@ -56,7 +56,7 @@ namespace SydaTia.Game
             base.OnPanelOpen(args);
 
             // Must match the 10 gems deducted in ClickAutoMerge.
-            var cost = 10;
+            var cost = Define.AUTOMERGE_COST;
             m_TxtCost.text = cost.ToString();
             // Disabled when gems are short; this check leaves the ad button untouched.
             m_BtnCost.interactable = PlayerInfoMgr.playerDiamond >= cost;

@@ -23,7 +23,7 @@ namespace SydaTia.Game
 
 		private void ClickCollect(bool isAd = false)
 		{
-			if (!isAd && !PlayerInfoMgr.AddDiamond(-30))
+			if (!isAd && !PlayerInfoMgr.AddDiamond(-Define.FLY_GIFT_COST))
 				return;
 			DataClassHandler<GameData>.data.FlyGiftTrigger();
 
@@ -38,8 +38,8 @@ namespace SydaTia.Game
 		protected override void OnPanelOpen(params object[] args)
 		{
 			base.OnPanelOpen(args);
-			m_TxtCostDiamond.text = 30.ToString();
-			m_TxtFlyGiftRate.text = string.Format("X{0}", 5);
+			m_TxtCostDiamond.text = Define.FLY_GIFT_COST.ToString();
+			m_TxtFlyGiftRate.text = string.Format("X{0}", Define.FYL_GIFT_RATE);
 		}
 
 		protected override void OnPanelHideComplete()

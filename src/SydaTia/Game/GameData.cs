@@ -377,14 +377,14 @@ namespace SydaTia.Game
         {
             if (GetPassDay() > passDay)
             {
-                dailyDiamond = 2;
-                AddWheelCount(3);
+                dailyDiamond = Define.DAILY_DIAMOND_COUNT;
+                AddWheelCount(Define.FREE_WHEEL_COUNT);
                 passDay = GetPassDay();
                 SetDataDirty();
             }
         }
 
-        public int wheelDailyCount = 3;
+        public int wheelDailyCount = Define.FREE_WHEEL_COUNT;
 
         public string wheelRecoverTimeStamp = "0";
 

@@ -29,7 +29,7 @@ namespace SydaTia.Game
         {
             GameExtensions.PlayAd(nameof(GetDiamondPanel), () =>
             {
-                PlayerInfoMgr.AddDiamond(5);
+                PlayerInfoMgr.AddDiamond(Define.REWARD_DIAMOND);
                 DataClassHandler<GameData>.data.dailyDiamond--;
                 // Save right after the change so the diamonds and the counter persist together.
                 DataClassHandler<GameData>.Save();
@@ -40,14 +40,14 @@ namespace SydaTia.Game
         protected override void OnPanelOpen(params object[] args)
         {
             base.OnPanelOpen(args);
-            m_TxtReward.text = string.Format("+{0}", 5);
+            m_TxtReward.text = string.Format("+{0}", Define.REWARD_DIAMOND);
             UpdateBtnDes();
         }
 
         private void UpdateBtnDes()
         {
             m_BtnDes.text =
-                $"{DataClassHandler<GameData>.data.dailyDiamond}/{2}";
+                $"{DataClassHandler<GameData>.data.dailyDiamond}/{Define.DAILY_DIAMOND_COUNT}";
             m_BtnAd.interactable = (DataClassHandler<GameData>.data.dailyDiamond > 0);
         }
 

@@ -12,7 +12,7 @@ namespace SydaTia.Game
     {
         private GridType m_Type;
         private int m_Id;
-        private PlanePrefab m_PanelPrefab;
+        private PlanePrefab m_PlanePrefab;
         private bool m_IsLock;
         private bool m_IsMerge;
         private bool m_IsBox;
@@ -40,17 +40,17 @@ namespace SydaTia.Game
         {
             get
             {
-                if (m_PanelPrefab == null)
+                if (m_PlanePrefab == null)
                 {
                     return null;
                 }
-                return m_PanelPrefab.Info;
+                return m_PlanePrefab.Info;
             }
         }
 
         public PlanePrefab PlanlPrefab
         {
-            get { return m_PanelPrefab; }
+            get { return m_PlanePrefab; }
         }
 
         public int Id {
@@ -84,41 +84,41 @@ namespace SydaTia.Game
             TMonoSingleton<TowerMgr>.S.RegistGridInfo(m_Id, m_Type, prefab == null ? null : prefab.Info);
             if (prefab == null)
             {
-                m_PanelPrefab = null;
+                m_PlanePrefab = null;
                 return;
             }
-            m_PanelPrefab = prefab;
+            m_PlanePrefab = prefab;
             // Stop running tweens before reparenting, so a move or punch from the turret's
             // previous cell does not keep acting after the move.
-            m_PanelPrefab.transform.DOKill();
-            m_PanelPrefab.Info.SetGrid(m_Id,(int)m_Type);
-            m_PanelPrefab.transform.parent = transform;
-            m_PanelPrefab.transform.eulerAngles = new Vector3(23, 0, 0);
+            m_PlanePrefab.transform.DOKill();
+            m_PlanePrefab.Info.SetGrid(m_Id,(int)m_Type);
+            m_PlanePrefab.transform.parent = transform;
+            m_PlanePrefab.transform.eulerAngles = new Vector3(23, 0, 0);
             var isDef = m_Type == GridType.Spwan;
             Vector3 pos = new Vector3(0,-0.203f, isDef?0:-0);
-            m_PanelPrefab.transform.localScale = m_InitScale;
+            m_PlanePrefab.transform.localScale = m_InitScale;
             // A box drops in from local z 17 over 0.4s, then wobbles in an endless loop. Only a
             // DOKill on the transform stops it, as Open and the next SetPrefab do.
             if (isBox)
             {
-                m_PanelPrefab.transform.localPosition = new Vector3(0, 0, 17);
-                m_PanelPrefab.transform.DOLocalMove(pos, 0.4f).OnComplete(() =>
+                m_PlanePrefab.transform.localPosition = new Vector3(0, 0, 17);
+                m_PlanePrefab.transform.DOLocalMove(pos, 0.4f).OnComplete(() =>
                 {
-                    m_PanelPrefab.transform.DOPunchRotation(new Vector3(0, 0, 10), 1, 4, 1).SetLoops(-1);
+                    m_PlanePrefab.transform.DOPunchRotation(new Vector3(0, 0, 10), 1, 4, 1).SetLoops(-1);
                 });
             }
             else
             {
-                m_PanelPrefab.transform.localPosition = pos;
+                m_PlanePrefab.transform.localPosition = pos;
                 // The unlock waits for the 0.6s sequence (three 0.2s yoyo scales, with the shake
                 // inserted at time 0), so the turret cannot be picked up mid-animation.
                 if (withAnim)
                 {
                     DOTween.Sequence()
-                        .Append(m_PanelPrefab.transform.DOScale(m_InitScale * 0.9f, 0.1f).SetLoops(2, LoopType.Yoyo))
-                        .Append(m_PanelPrefab.transform.DOScale(m_InitScale * 1.1f, 0.1f).SetLoops(2, LoopType.Yoyo))
-                        .Append(m_PanelPrefab.transform.DOScale(m_InitScale * 0.9f, 0.1f).SetLoops(2, LoopType.Yoyo))
-                        .Insert(0, m_PanelPrefab.transform.DOShakeRotation(0.6f, 15f, 8, 90))
+                        .Append(m_PlanePrefab.transform.DOScale(m_InitScale * 0.9f, 0.1f).SetLoops(2, LoopType.Yoyo))
+                        .Append(m_PlanePrefab.transform.DOScale(m_InitScale * 1.1f, 0.1f).SetLoops(2, LoopType.Yoyo))
+                        .Append(m_PlanePrefab.transform.DOScale(m_InitScale * 0.9f, 0.1f).SetLoops(2, LoopType.Yoyo))
+                        .Insert(0, m_PlanePrefab.transform.DOShakeRotation(0.6f, 15f, 8, 90))
                         .OnComplete(() =>
                         {
                             m_IsLock = false;
@@ -147,9 +147,9 @@ namespace SydaTia.Game
         {
             if (info != null)
             {
-                m_PanelPrefab = TMonoSingleton<GameObjectPoolMgr>.S.Allocate("planeParent").GetComponent<PlanePrefab>();
-                m_PanelPrefab.SetData(info, box);
-                SetPrefab(m_PanelPrefab, box != BoxType.None, true, isDoubleTap);
+                m_PlanePrefab = TMonoSingleton<GameObjectPoolMgr>.S.Allocate("planeParent").GetComponent<PlanePrefab>();
+                m_PlanePrefab.SetData(info, box);
+                SetPrefab(m_PlanePrefab, box != BoxType.None, true, isDoubleTap);
                 TSingleton<MergeMgr>.S.RemoveEmptyGrid(this);
             }
             else
@@ -176,7 +176,7 @@ namespace SydaTia.Game
         public void OnDrag(Vector3 pos)
         {
             // The dragged turret stays at height 0.3 and follows the pointer only on x and z.
-            m_PanelPrefab.transform.position = new Vector3(pos.x, 0.3f, pos.z);
+            m_PlanePrefab.transform.position = new Vector3(pos.x, 0.3f, pos.z);
         }
 
         public bool Merge(Transform target)
@@ -191,7 +191,7 @@ namespace SydaTia.Game
             // and returns false without snapping back.
             if (target == null && !isDelete)
             {
-                SetPrefab(m_PanelPrefab);
+                SetPrefab(m_PlanePrefab);
                 return false;
             }
             
@@ -203,7 +203,7 @@ namespace SydaTia.Game
             
             if (target.GetComponent<GridItem>() == null)
             {
-                SetPrefab(m_PanelPrefab);
+                SetPrefab(m_PlanePrefab);
                 return false;
             }
             

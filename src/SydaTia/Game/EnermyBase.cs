@@ -181,13 +181,13 @@ namespace SydaTia.Game
             {
                 for (int i = m_ColliderEnermy.Count - 1; i >= 0; i--)
                 {
-                    Vector3 positionOfoMt = m_ColliderEnermy[i].transform.position;
-                    float distance = Vector3.Distance(new Vector3(positionOfoMt.x, 0, positionOfoMt.z), new Vector3(transform.position.x, 0, transform.position.z));
+                    Vector3 positionOfOther = m_ColliderEnermy[i].transform.position;
+                    float distance = Vector3.Distance(new Vector3(positionOfOther.x, 0, positionOfOther.z), new Vector3(transform.position.x, 0, transform.position.z));
                     if (distance > (transform.localScale.x + m_ColliderEnermy[i].transform.localScale.x + 1))
                     {
                         m_ColliderEnermy.RemoveAt(i);
                     }
-                    else if (positionOfoMt.z > transform.position.z && m_ColliderEnermy[i].m_ForceDirection == false)
+                    else if (positionOfOther.z > transform.position.z && m_ColliderEnermy[i].m_ForceDirection == false)
                     {
 
                         if (m_ColliderEnermy[i].ColliderEnermy.Contains(this) == false)

@@ -270,16 +270,16 @@ namespace SydaTia.Game
         {
             if (DataClassHandler<GameData>.data.lastPlayTimeString != "0")
             {
-                System.DateTime CurrentDateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
+                System.DateTime epoch = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
                 string nowTimestamp = GameExtensions.GetTimeStamp();
                 if (!string.IsNullOrEmpty(nowTimestamp))
                 {
-                    long timeFormat = long.Parse(nowTimestamp);
-                    long timeInter = 0;
-                    long.TryParse(DataClassHandler<GameData>.data.lastPlayTimeString, out timeInter);
+                    long nowStamp = long.Parse(nowTimestamp);
+                    long lastPlayStamp = 0;
+                    long.TryParse(DataClassHandler<GameData>.data.lastPlayTimeString, out lastPlayStamp);
 
-                    System.DateTime CurrenTimestamp = CurrentDateTime.AddMilliseconds(timeInter);
-                    int minuteSpace = (int)(System.DateTime.Now - CurrenTimestamp).TotalMinutes;
+                    System.DateTime lastPlayTime = epoch.AddMilliseconds(lastPlayStamp);
+                    int minuteSpace = (int)(System.DateTime.Now - lastPlayTime).TotalMinutes;
                     Log.i(minuteSpace);
                     if (minuteSpace > 1)
                     {

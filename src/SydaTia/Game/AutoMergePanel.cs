@@ -55,7 +55,6 @@ namespace SydaTia.Game
         {
             base.OnPanelOpen(args);
 
-            // Must match the 10 gems deducted in ClickAutoMerge.
             var cost = Define.AUTOMERGE_COST;
             m_TxtCost.text = cost.ToString();
             // Disabled when gems are short; this check leaves the ad button untouched.

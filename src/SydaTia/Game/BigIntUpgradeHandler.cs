@@ -57,7 +57,7 @@ namespace SydaTia.Game
                             TSingleton<TimerControllMgr>.S.isInterReardy = false;
                             TSingleton<TimerControllMgr>.S.interCount = 0;
                         })
-                        .SetPlacementID("MainInter")
+                        .SetPlacementID(Define.AD_PLACEMENT_INTER)
                         .Show("BuyPlaneInter");
                 }
             }

@@ -22,8 +22,8 @@ namespace SydaTia.Game
         {
             GameObject goAssetItem = null;
 
-            goAssetItem = m_ResLoader.LoadSync("SingleTable") as GameObject;
-            TMonoSingleton<GameObjectPoolMgr>.S.AddPool("SingleTable", goAssetItem, 5, 3);
+            goAssetItem = m_ResLoader.LoadSync(Define.SINGLR_TABLE) as GameObject;
+            TMonoSingleton<GameObjectPoolMgr>.S.AddPool(Define.SINGLR_TABLE, goAssetItem, 5, 3);
         }
 
         public GameObject GetObjByName(string name)

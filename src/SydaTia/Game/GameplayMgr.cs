@@ -89,7 +89,7 @@ namespace SydaTia.Game
 
             UIMgr.S.OpenTopPanel(UIID.WorldUIPanel);
 
-            DataAnalysisMgr.S.CustomEventDailySingle("StartGaming");
+            DataAnalysisMgr.S.CustomEventDailySingle(Define.START_GAME);
 
 
             InitAudio();
